@@ -201,6 +201,8 @@ namespace freeSQL
             // Callers read Choosed. It becomes true only after a successful open, and Cancel sets
             // it false.
             Choosed = true;
+            // Mono does not end ShowDialog for a form closed while disabled.
+            this.Enabled = true;
             this.Close();
         }
         private void btnCancel_Click(object sender, System.EventArgs e)

@@ -263,7 +263,7 @@ namespace freeSQL
             for (int ix = 0; ix < tn.Nodes.Count; ix++)
                 dbObjNames[ix] = tn.Nodes[ix].Text;
 
-            frmImport f = new frmImport(dbObjNames);
+            frmImport f = new frmImport(dbObjNames, n7);
             f.ShowDialog(this);
             ResetTree();
         }
