@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.Data;
+using System.Data.Common;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -49,6 +51,21 @@ namespace FreeSQL.Tests
         public static Action<Form> Press(string handler, Action<Form> setUp = null)
         {
             return f => { if (setUp != null) setUp(f); Call(f, handler, f, EventArgs.Empty); };
+        }
+
+        /// <summary>
+        /// Answers Mono's open or save dialog: types the path as the file name and presses the
+        /// dialog's Open or Save button.
+        /// </summary>
+        public static Action<Form> PickFile(string path)
+        {
+            return f =>
+            {
+                Label label = f.Controls.OfType<Label>().First(l => l.Text == "File name:");
+                f.Controls.OfType<ComboBox>().Where(c => c.GetType() == typeof(ComboBox))
+                    .OrderBy(c => Math.Abs(c.Top - label.Top)).First().Text = path;
+                f.Controls.OfType<Button>().First(b => b.Text == "Save" || b.Text == "Open").PerformClick();
+            };
         }
 
         static void Tick()
@@ -105,6 +122,31 @@ namespace FreeSQL.Tests
             f.Show();
             Application.DoEvents();
             return f;
+        }
+
+        /// <summary>
+        /// Runs SQL straight through the provider, for a test's own setup and checks.
+        /// </summary>
+        public static object Sql(string sql, string provider = PgProvider, string connStr = PgConnStr)
+        {
+            using (DbConnection cnt = DbProviderFactories.GetFactory(provider).CreateConnection())
+            {
+                cnt.ConnectionString = connStr;
+                cnt.Open();
+                DbCommand cmd = cnt.CreateCommand();
+                cmd.CommandText = sql;
+                return cmd.ExecuteScalar();
+            }
+        }
+
+        public static DataTable Grid(Form f)
+        {
+            return (DataTable)Get<BindingSource>(f, "bindingSource").DataSource;
+        }
+
+        public static string Status(Form f)
+        {
+            return Get<StatusStrip>(f, "statusBar").Items["statusLabel"].Text;
         }
 
         public static void Close(Form f)
