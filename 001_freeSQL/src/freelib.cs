@@ -62,12 +62,23 @@ namespace freeSQL
 
         public void ShowHelpPage()
         {
-            Process.Start(WebSite + "help.html");
+            Open(WebSite + "help.html");
         }
 
         public void OpenWebSite()
         {
-            Process.Start(WebSite);
+            Open(WebSite);
+        }
+
+        /// <summary>
+        /// Mono on Linux no longer opens addresses through the shell, so xdg-open does there.
+        /// </summary>
+        private void Open(string target)
+        {
+            if (Environment.OSVersion.Platform == PlatformID.Unix)
+                Process.Start("xdg-open", "\"" + target + "\"");
+            else
+                Process.Start(target);
         }
 
         /// <summary>

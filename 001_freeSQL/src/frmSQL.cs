@@ -329,7 +329,7 @@ namespace freeSQL
                         if (ixc > 0)
                             sqlValues += ", ";
                         // Null becomes null, and strings are quoted with ' doubled. Dates use each
-                        // provider's literal syntax, and decimals always use a dot. Values whose
+                        // provider's literal syntax, else a quoted ISO text, and decimals always use a dot. Values whose
                         // text starts with System, such as byte arrays, become null.
                         if (dt.Rows[ixr][ixc] == DBNull.Value)
                             sqlValues += "null";
@@ -343,6 +343,8 @@ namespace freeSQL
                                 sqlValues += "Convert(DateTime,'" + Convert.ToDateTime(dt.Rows[ixr][ixc]).ToString(@"yyyy-MM-dd HH\:mm\:ss") + "',120)";
                             else if (n7.ProviderType == velrolor.velrolor7.ProviderTypes.olemdb)
                                 sqlValues += "#" + Convert.ToDateTime(dt.Rows[ixr][ixc]).ToString(@"dd/MM/yyyy HH:mm:ss") + "#";
+                            else
+                                sqlValues += "'" + Convert.ToDateTime(dt.Rows[ixr][ixc]).ToString(@"yyyy-MM-dd HH\:mm\:ss") + "'";
                         }
                         else if (dt.Columns[ixc].DataType == System.Type.GetType("System.Decimal"))
                             sqlValues += dt.Rows[ixr][ixc].ToString().Replace(",", ".");
@@ -411,6 +413,7 @@ namespace freeSQL
             {
                 SetStatusText("Connecting...");
                 ResetTree();
+                sqlGrid.DataSource = null;
                 bindingSource.DataSource = null;
                 SetStatusText("");
             }
@@ -510,7 +513,9 @@ namespace freeSQL
             n7.ProviderName = paneProvider[actualPane];
             n7.ConnectionString = paneConnStr[actualPane];
             sqlText.Text = paneSqlText[actualPane];
+            sqlGrid.DataSource = null;
             bindingSource.DataSource = paneDataTable[actualPane];
+            sqlGrid.DataSource = bindingNavigator.BindingSource;
             try
             {
                 // The saved cell may not exist in the restored table, for example when it is
@@ -537,6 +542,7 @@ namespace freeSQL
             sqlText.Text = "";
             paneFileName[actualPane] = "";
             modifiedSqlText[actualPane] = false;
+            sqlGrid.DataSource = null;
             bindingSource.DataSource = null;
             SetStatusText("");
         }
@@ -1078,6 +1084,8 @@ namespace freeSQL
             TextWriter tw = null;
             if (DiskFile != "")
                 tw = new StreamWriter(DiskFile);
+            // Mono's grid fails when the list it shows changes under it, so it is unbound first.
+            sqlGrid.DataSource = null;
             bindingSource.DataSource = null;
             lastError = "";
 
@@ -1261,6 +1269,20 @@ namespace freeSQL
                     // they count as unchanged, so committing grid edits later does not send them
                     // back as inserts.
                     dt.BeginLoadData();
+                    // Mono's grid shows the columns and rows only when it is bound again, and
+                    // leaves out BLOB (byte[]) columns, which are added by hand.
+                    if (DiskFile == "")
+                    {
+                        sqlGrid.DataSource = null;
+                        sqlGrid.DataSource = bindingNavigator.BindingSource;
+                        foreach (DataColumn dc in dt.Columns)
+                            if (dc.DataType == typeof(byte[]) && !sqlGrid.Columns.Contains(dc.ColumnName))
+                            {
+                                DataGridViewTextBoxColumn blob = new DataGridViewTextBoxColumn { Name = dc.ColumnName, DataPropertyName = dc.ColumnName };
+                                blob.CellTemplate.ValueType = dc.DataType;
+                                sqlGrid.Columns.Insert(dc.Ordinal, blob);
+                            }
+                    }
                     btnStop.Enabled = false;
                 }
 
@@ -1365,6 +1387,7 @@ namespace freeSQL
             // are any, else on ";" at line end. A failing statement does not stop the script; its
             // text and error are added to lastError. All results and messages go into one report
             // shown read-only, then the user commits or rolls back everything.
+            sqlGrid.DataSource = null;
             bindingSource.DataSource = null;
             lastSqlText[actualPane] = "";
             lastError = "";

@@ -103,7 +103,7 @@ namespace FreeSQL.Tests
             MethodInfo m = o.GetType().GetMethods(BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance)
                 .First(x => x.Name == name && x.GetParameters().Length == args.Length);
             try { return m.Invoke(o, args); }
-            catch (TargetInvocationException ex) { throw ex.InnerException; }
+            catch (TargetInvocationException ex) { System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(ex.InnerException).Throw(); throw; }
         }
 
         public static object Click(object o, string handler)

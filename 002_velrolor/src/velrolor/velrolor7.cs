@@ -473,7 +473,10 @@ namespace velrolor
 
             string fn = Path.Combine(Path.GetTempPath(), "freesql.html");
             FileWrite(fn, b.ToString(), false);
-            if (openReport)
+            // Mono on Linux no longer opens documents through the shell, so xdg-open does there.
+            if (openReport && Environment.OSVersion.Platform == PlatformID.Unix)
+                System.Diagnostics.Process.Start("xdg-open", "\"" + fn + "\"");
+            else if (openReport)
                 System.Diagnostics.Process.Start(fn);
             return fn;
         }
