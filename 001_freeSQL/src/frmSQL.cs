@@ -1908,7 +1908,8 @@ namespace freeSQL
                 else if (n7.ProviderType == velrolor.velrolor7.ProviderTypes.mysql)
                 {
                     rc = new string[4] { null, (optShowAllObj ? null : n7.GetConnectionProperty("database")), null, n7.Decode(sqlWhat, "TABLE", "BASE TABLE", "VIEW", "VIEW") };
-                    dt = n7.GetSchema("Tables", rc);
+                    // MySql.Data lists views in a collection of their own and has no synonyms.
+                    dt = n7.GetSchema(n7.Decode(sqlWhat, "TABLE", "Tables", "VIEW", "Views", "SYNONYM", "Synonyms"), rc);
                     loadNodes = (dt != null);
                 }
                 else if (n7.ProviderType == velrolor.velrolor7.ProviderTypes.sqlite)

@@ -101,5 +101,36 @@ namespace FreeSQL.Tests
             Assert.Equal("other", n7.Decode("X", "TABLE", "U", "other"));
             Assert.Equal("", n7.Decode("X", "TABLE", "U"));
         }
+    
+        [Fact]
+        public void Quote_QuotesOnlyThePartsThatNeedIt()
+        {
+            velrolor7 pg = new velrolor7("Npgsql", "", true);
+            Assert.Equal("public.orders", pg.Quote("public.orders"));
+            Assert.Equal("public.\"Orders\"", pg.Quote("public.Orders"));
+            velrolor7 my = new velrolor7("MySql.Data.MySqlClient", "", true);
+            Assert.Equal("Orders", my.Quote("Orders"));
+            Assert.Equal("`order lines`.`2nd`", my.Quote("order lines.2nd"));
+            velrolor7 sql = new velrolor7("System.Data.SqlClient", "", true);
+            Assert.Equal("[a]]b]", sql.Quote("a]b"));
+        }
+
+        [Fact]
+        public void StringFilter_KeepsWhatTheTypeAllows()
+        {
+            velrolor7 n7 = new velrolor7();
+            Assert.Equal("12", n7.StringFilter("a1-2", velrolor7.StringType.NumbersOnly));
+            Assert.Equal("my_data_2", n7.StringFilter("my-data 2", velrolor7.StringType.Identifier, "_"));
+            Assert.Equal("abc", n7.StringFilter("a$b_c", velrolor7.StringType.Minimal, ""));
+        }
+
+        [Fact]
+        public void AddWhere_UsesWhereOrAnd()
+        {
+            velrolor7 n7 = new velrolor7();
+            Assert.Equal("SELECT a FROM t WHERE ROWNUM <= 5", n7.AddWhere("SELECT a FROM t", "ROWNUM <= 5"));
+            Assert.Equal("SELECT a FROM t where id = :id AND ROWNUM <= 5", n7.AddWhere("SELECT a FROM t where id = :id", "ROWNUM <= 5"));
+            Assert.Equal("SELECT nowhere FROM t WHERE x", n7.AddWhere("SELECT nowhere FROM t", "x"));
+        }
     }
 }
