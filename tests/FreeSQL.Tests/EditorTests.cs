@@ -132,15 +132,21 @@ namespace FreeSQL.Tests
             File.WriteAllText(Path.Combine(dir, "version.txt"), typeof(frmSQL).Assembly.GetName().Version + "\n");
             frmSQL w = Ui.Open();
             Process site = WebSite(dir);
-            Ui.Click(w, "btnHelp_Click");
-            Ui.Click(w, "btnHelpWWW_Click");
-            Ui.Click(w, "btnHelpCheckUpdate_Click");
-            Assert.StartsWith("You have already installed the latest version", Ui.Shown.Last());
-            File.WriteAllText(Path.Combine(dir, "version.txt"), "99.0.0.0\n");
-            Ui.Click(w, "btnHelpCheckUpdate_Click");
-            Assert.StartsWith("A new version of", Ui.Shown.Last());
-            site.Kill();
-            site.WaitForExit();
+            try
+            {
+                Ui.Click(w, "btnHelp_Click");
+                Ui.Click(w, "btnHelpWWW_Click");
+                Ui.Click(w, "btnHelpCheckUpdate_Click");
+                Assert.StartsWith("You have already installed the latest version", Ui.Shown.Last());
+                File.WriteAllText(Path.Combine(dir, "version.txt"), "99.0.0.0\n");
+                Ui.Click(w, "btnHelpCheckUpdate_Click");
+                Assert.StartsWith("A new version of", Ui.Shown.Last());
+            }
+            finally
+            {
+                site.Kill();
+                site.WaitForExit();
+            }
             Ui.Click(w, "btnHelpCheckUpdate_Click");
             Assert.StartsWith("Unable to connect", Ui.Shown.Last());
             Ui.Close(w);
