@@ -14,9 +14,12 @@ namespace freeSQL
     /// </summary>
     public class freelib
     {
+        /// <summary>
+        /// Read from FreeSQL.exe.config itself, so the setting holds wherever the program's code runs.
+        /// </summary>
         private string WebSite
         {
-            get { return ConfigurationManager.AppSettings["WebSite"]; }
+            get { return ConfigurationManager.OpenExeConfiguration(Assembly.GetExecutingAssembly().Location).AppSettings.Settings["WebSite"].Value; }
         }
 
         /// <summary>

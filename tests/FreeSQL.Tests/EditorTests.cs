@@ -35,7 +35,7 @@ namespace FreeSQL.Tests
         /// </summary>
         static Process WebSite(string dir)
         {
-            Process p = Process.Start(new ProcessStartInfo("python3", "-m http.server 8765 --bind 127.0.0.1 --directory \"" + dir + "\"") { UseShellExecute = false, RedirectStandardError = true });
+            Process p = Process.Start(new ProcessStartInfo("python3", "-m http.server 8765 --bind 127.0.0.1 --directory \"" + dir + "\"") { UseShellExecute = false });
             for (int i = 0; i < 100; i++)
             {
                 try { new TcpClient("127.0.0.1", 8765).Close(); break; }
@@ -47,7 +47,7 @@ namespace FreeSQL.Tests
         [Fact]
         public void NewOpenAndSave_AskBeforeDropping_LoadAndWriteTheText()
         {
-            string fn = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".sql");
+            string fn = Path.Combine(Ui.Dir, Guid.NewGuid() + ".sql");
             File.WriteAllText(fn, "select 1");
             frmSQL w = Ui.Open();
             Ui.Answer(Ui.PickFile(fn));
@@ -61,7 +61,7 @@ namespace FreeSQL.Tests
             Ui.Click(w, "btnNewQuery_Click");
             Assert.Equal("select 2", Text(w).Text);
 
-            string saved = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".sql");
+            string saved = Path.Combine(Ui.Dir, Guid.NewGuid() + ".sql");
             Ui.Answer(Ui.PickFile(saved));
             Ui.Click(w, "btnSaveQuery_Click");
             Assert.Equal("select 2", File.ReadAllText(saved));
@@ -127,15 +127,18 @@ namespace FreeSQL.Tests
         [Fact]
         public void HelpWebSiteAndUpdates_UseTheWebSiteStandIn()
         {
-            string dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
+            string dir = Path.Combine(Ui.Dir, Guid.NewGuid().ToString());
             Directory.CreateDirectory(dir);
             File.WriteAllText(Path.Combine(dir, "version.txt"), typeof(frmSQL).Assembly.GetName().Version + "\n");
             frmSQL w = Ui.Open();
             Process site = WebSite(dir);
             try
             {
+                File.Delete(Ui.Opened);
                 Ui.Click(w, "btnHelp_Click");
                 Ui.Click(w, "btnHelpWWW_Click");
+                Thread.Sleep(500);
+                Assert.Equal(new[] { "http://127.0.0.1:8765/", "http://127.0.0.1:8765/help.html" }, File.ReadAllLines(Ui.Opened).OrderBy(l => l));
                 Ui.Click(w, "btnHelpCheckUpdate_Click");
                 Assert.StartsWith("You have already installed the latest version", Ui.Shown.Last());
                 File.WriteAllText(Path.Combine(dir, "version.txt"), "99.0.0.0\n");
@@ -166,7 +169,7 @@ namespace FreeSQL.Tests
         [Fact]
         public void AccessBrowse_PutsTheChosenFile_AndTheOracleListStaysEmpty()
         {
-            string mdb = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".mdb");
+            string mdb = Path.Combine(Ui.Dir, Guid.NewGuid() + ".mdb");
             File.WriteAllText(mdb, "");
             Ui.Reset();
             frmConnect c = new frmConnect(new velrolor7());

@@ -102,7 +102,7 @@ namespace FreeSQL.Tests
         [Fact]
         public void ExportQuery_WritesTheRowsTabSeparated_NotToTheGrid()
         {
-            string fn = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".txt");
+            string fn = Path.Combine(Ui.Dir, Guid.NewGuid() + ".txt");
             frmSQL w = Ui.Open();
             Ui.Get<TextBox>(w, "sqlText").Text = "select 1 as a, 'x' as b union all select 2, null order by 1";
             Ui.Answer(Ui.PickFile(fn));

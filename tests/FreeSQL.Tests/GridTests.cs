@@ -138,8 +138,8 @@ namespace FreeSQL.Tests
         [Fact]
         public void ABlobCell_LoadsSavesClearsAndViews()
         {
-            string image = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".png");
-            string saved = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".bin");
+            string image = Path.Combine(Ui.Dir, Guid.NewGuid() + ".png");
+            string saved = Path.Combine(Ui.Dir, Guid.NewGuid() + ".bin");
             new Bitmap(4, 3).Save(image, System.Drawing.Imaging.ImageFormat.Png);
             frmSQL w = KeyTable();
             Assert.Equal(3, Grid(w).Columns.Count);
@@ -174,7 +174,7 @@ namespace FreeSQL.Tests
         {
             frmSQL w = Browse("create table t_grid (id int, name varchar(20), born timestamp); insert into t_grid values (1, 'say \"hi\"', '2024-05-06 07:08:09'), (2, 'it''s', null);",
                 "select * from t_grid order by id");
-            string dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
+            string dir = Path.Combine(Ui.Dir, Guid.NewGuid().ToString());
             Directory.CreateDirectory(dir);
             foreach (string ext in new[] { "xml", "csv", "txt", "dat", "sql" })
             {

@@ -45,6 +45,7 @@ namespace FreeSQL.Tests
             Assert.Equal(new[] { "region", "amount" }, offered);
             Assert.False(File.Exists(report));
 
+            File.Delete(Ui.Opened);
             ToolStripProgressBar pb = (ToolStripProgressBar)Ui.Get<StatusStrip>(w, "statusBar").Items["pBar"];
             Ui.Answer(Ui.Press("btnOk_Click", f =>
             {
@@ -53,6 +54,8 @@ namespace FreeSQL.Tests
             }));
             Ui.Click(w, "btnPrint_Click");
             Assert.Equal(3, pb.Value);
+            System.Threading.Thread.Sleep(500);
+            Assert.Equal(report, File.ReadAllText(Ui.Opened).Trim());
             string html = File.ReadAllText(report);
             Assert.Contains("select region, amount from t_print order by region, amount", html);
             Assert.EndsWith("region|amount|east|east|1.50|east|2.00|Subtotal east |3.50|west|west|10.00|Subtotal west |10.00|Total |13.50", Cells(html));

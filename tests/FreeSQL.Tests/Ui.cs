@@ -24,6 +24,15 @@ namespace FreeSQL.Tests
         public const string MyConnStr = "Server=127.0.0.1;Port=3306;Database=freesql;User ID=freesql;Password=freesql;";
 
         public static List<string> Shown = new List<string>();
+        /// <summary>
+        /// What the program asked the desktop to open: tests/bin/xdg-open writes it here.
+        /// </summary>
+        public static readonly string Opened = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "xdg-open.log");
+        /// <summary>
+        /// The folder of the files that tests pick in file dialogs: Mono's dialog lists the folder
+        /// it opens in, and waits for ever on a named pipe such as the ones in the temp folder.
+        /// </summary>
+        public static readonly string Dir = System.IO.Directory.CreateDirectory(System.IO.Path.Combine(System.IO.Path.GetTempPath(), "freesql-tests")).FullName;
         static Queue<Action<Form>> answers = new Queue<Action<Form>>();
         static HashSet<Form> seen = new HashSet<Form>();
         [ThreadStatic] static Timer timer;
