@@ -380,6 +380,9 @@ namespace freeSQL
 
                 for (int ixr = 0; ixr < sqlGrid.Rows.Count; ixr++)
                 {
+                    // The grid's empty line for a new row is no data.
+                    if (sqlGrid.Rows[ixr].IsNewRow)
+                        continue;
                     line = "";
                     for (int ixc = 0; ixc < sqlGrid.Rows[ixr].Cells.Count; ixc++)
                     {

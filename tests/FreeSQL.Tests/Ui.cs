@@ -87,7 +87,11 @@ namespace FreeSQL.Tests
                 FieldInfo msg = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
                 Shown.Add(msg != null ? (string)msg.GetValue(f) : f.Text);
                 if (answers.Count > 0)
-                    answers.Dequeue()(f);
+                {
+                    // Run from the dialog's own loop, so that the timer answers what it opens.
+                    Action<Form> reply = answers.Dequeue();
+                    f.BeginInvoke((Action)(() => reply(f)));
+                }
                 else
                     f.DialogResult = DialogResult.Cancel;
             }
