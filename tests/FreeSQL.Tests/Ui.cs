@@ -25,7 +25,7 @@ namespace FreeSQL.Tests
 
         public static List<string> Shown = new List<string>();
         /// <summary>
-        /// What the program asked the desktop to open: tests/bin/xdg-open writes it here.
+        /// What the program asked the desktop to open: tests/stand-ins/xdg-open writes it here.
         /// </summary>
         public static readonly string Opened = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "xdg-open.log");
         /// <summary>
