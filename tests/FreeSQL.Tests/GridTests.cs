@@ -138,7 +138,9 @@ namespace FreeSQL.Tests
         [Fact]
         public void ABlobCell_LoadsSavesClearsAndViews()
         {
-            string image = Path.Combine(Ui.Dir, Guid.NewGuid() + ".png");
+            // Not named .png: Mono's file dialog makes thumbnails of image files on a thread that
+            // can deadlock the dialog as it closes.
+            string image = Path.Combine(Ui.Dir, Guid.NewGuid() + ".blob");
             string saved = Path.Combine(Ui.Dir, Guid.NewGuid() + ".bin");
             new Bitmap(4, 3).Save(image, System.Drawing.Imaging.ImageFormat.Png);
             frmSQL w = KeyTable();

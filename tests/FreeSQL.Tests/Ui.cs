@@ -31,8 +31,16 @@ namespace FreeSQL.Tests
         /// <summary>
         /// The folder of the files that tests pick in file dialogs: Mono's dialog lists the folder
         /// it opens in, and waits for ever on a named pipe such as the ones in the temp folder.
+        /// It starts empty: image files left there by older runs make the dialog deadlock (GridTests).
         /// </summary>
-        public static readonly string Dir = System.IO.Directory.CreateDirectory(System.IO.Path.Combine(System.IO.Path.GetTempPath(), "freesql-tests")).FullName;
+        public static readonly string Dir = Empty(System.IO.Path.Combine(System.IO.Path.GetTempPath(), "freesql-tests"));
+
+        static string Empty(string dir)
+        {
+            if (System.IO.Directory.Exists(dir))
+                System.IO.Directory.Delete(dir, true);
+            return System.IO.Directory.CreateDirectory(dir).FullName;
+        }
         static Queue<Action<Form>> answers = new Queue<Action<Form>>();
         static HashSet<Form> seen = new HashSet<Form>();
         [ThreadStatic] static Timer timer;
