@@ -1584,6 +1584,7 @@ namespace freeSQL
 
                 this.Validate();                // Forces to parse uncommitted cell
                 sqlGrid.EndEdit();              // Commit edit by click commit button
+                bindingSource.EndEdit();        // and the row being edited or added, which the table holds only then
                 DataTable dt = new DataTable();
                 dt = (DataTable)bindingSource.DataSource;
                 // Changes are written using the pane's last run query.
@@ -2451,6 +2452,9 @@ namespace freeSQL
             Process p = new Process();
             p.StartInfo.FileName = fn;
             p.StartInfo.UseShellExecute = true;
+            // Mono on Linux no longer opens documents through the shell, so xdg-open does there.
+            if (Environment.OSVersion.Platform == PlatformID.Unix)
+                p.StartInfo = new ProcessStartInfo("xdg-open", "\"" + fn.Replace('\\', '/') + "\"");
             p.Start();
         }
 

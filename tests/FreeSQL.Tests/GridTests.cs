@@ -43,13 +43,19 @@ namespace FreeSQL.Tests
             frmSQL w = KeyTable();
             DataGridView g = Grid(w);
             g.CurrentCell = g.Rows[0].Cells[1];
-            g.CurrentCell.Value = "first";
-            g.CurrentCell = g.Rows[1].Cells[1];
             Ui.Get<ToolStripButton>(w, "bindingNavigatorDeleteItem").PerformClick();
-            Ui.Grid(w).Rows.Add(3, "three");
+            g.CurrentCell = g.Rows[0].Cells[1];
+            g.CurrentCell.Value = "second";
+            // Add, then the new row's cells (Mono's grid stays on the current row after Add); the
+            // row is still being added when Commit is pressed.
+            Ui.Get<ToolStripButton>(w, "bindingNavigatorAddNewItem").PerformClick();
+            g.CurrentCell = g.Rows[1].Cells[0];
+            g.CurrentCell.Value = 3;
+            g.CurrentCell = g.Rows[1].Cells[1];
+            g.CurrentCell.Value = "three";
             Commit(w);
             Assert.Equal(new[] { "Are you sure you want to save all pending changes?" }, Ui.Shown);
-            Assert.Equal("first,three", Ui.Sql("select string_agg(name, ',' order by id) from t_grid"));
+            Assert.Equal("2:second,3:three", Ui.Sql("select string_agg(id || ':' || name, ',' order by id) from t_grid"));
             Ui.Close(w);
         }
 
@@ -159,9 +165,13 @@ namespace FreeSQL.Tests
             Ui.Click(w, "blobMenuViewImage_Click");
             Assert.Equal(new Size(4, 3), shown);
 
-            // The file is written; Mono on Linux cannot open it through the shell (see README).
-            Assert.ThrowsAny<System.ComponentModel.Win32Exception>(() => Ui.Click(w, "blobMenuViewPDF_Click"));
-            Assert.Equal(File.ReadAllBytes(image), File.ReadAllBytes(Path.Combine(Path.GetTempPath(), "freesql.pdf")));
+            string pdf = Path.Combine(Path.GetTempPath(), "freesql.pdf");
+            File.Delete(Ui.Opened);
+            Ui.Click(w, "blobMenuViewPDF_Click");
+            Assert.Equal(File.ReadAllBytes(image), File.ReadAllBytes(pdf));
+            for (int i = 0; i < 50 && !File.Exists(Ui.Opened); i++)
+                System.Threading.Thread.Sleep(100);
+            Assert.Equal(new[] { pdf }, File.ReadAllLines(Ui.Opened));
 
             Grid(w).CurrentCell.Value = new byte[] { 1, 2, 3 };
             Ui.Click(w, "blobMenuViewImage_Click");
