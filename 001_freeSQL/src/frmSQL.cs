@@ -1584,7 +1584,7 @@ namespace freeSQL
 
                 this.Validate();                // Forces to parse uncommitted cell
                 sqlGrid.EndEdit();              // Commit edit by click commit button
-                bindingSource.EndEdit();        // and the row being edited or added, which the table holds only then
+                bindingSource.EndEdit();        // Mono has no Validate: the row being edited or added reaches the table here
                 DataTable dt = new DataTable();
                 dt = (DataTable)bindingSource.DataSource;
                 // Changes are written using the pane's last run query.
