@@ -409,6 +409,25 @@ namespace freeSQL
             MessageBox.Show("Export completed", Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Information);
         }
 
+        /// <summary>
+        /// Mono's grid leaves out BLOB (byte[]) columns, which are added by hand when it is bound
+        /// to the pane's table. Unbinding drops only the columns the grid made itself, so those
+        /// added by hand are removed then.
+        /// </summary>
+        private void sqlGrid_DataSourceChanged(object sender, EventArgs e)
+        {
+            if (sqlGrid.DataSource == null)
+                sqlGrid.Columns.Clear();
+            else if (sqlGrid.DataSource == bindingSource && bindingSource.DataSource is DataTable)
+                foreach (DataColumn dc in ((DataTable)bindingSource.DataSource).Columns)
+                    if (dc.DataType == typeof(byte[]) && !sqlGrid.Columns.Contains(dc.ColumnName))
+                    {
+                        DataGridViewTextBoxColumn blob = new DataGridViewTextBoxColumn { Name = dc.ColumnName, DataPropertyName = dc.ColumnName };
+                        blob.CellTemplate.ValueType = dc.DataType;
+                        sqlGrid.Columns.Insert(dc.Ordinal, blob);
+                    }
+        }
+
         // -----------------------------------------------------
         private void btnConnect_ButtonClick(object sender, EventArgs e)
         {
@@ -1272,19 +1291,11 @@ namespace freeSQL
                     // they count as unchanged, so committing grid edits later does not send them
                     // back as inserts.
                     dt.BeginLoadData();
-                    // Mono's grid shows the columns and rows only when it is bound again, and
-                    // leaves out BLOB (byte[]) columns, which are added by hand.
+                    // Mono's grid shows the columns and rows only when it is bound again.
                     if (DiskFile == "")
                     {
                         sqlGrid.DataSource = null;
                         sqlGrid.DataSource = bindingNavigator.BindingSource;
-                        foreach (DataColumn dc in dt.Columns)
-                            if (dc.DataType == typeof(byte[]) && !sqlGrid.Columns.Contains(dc.ColumnName))
-                            {
-                                DataGridViewTextBoxColumn blob = new DataGridViewTextBoxColumn { Name = dc.ColumnName, DataPropertyName = dc.ColumnName };
-                                blob.CellTemplate.ValueType = dc.DataType;
-                                sqlGrid.Columns.Insert(dc.Ordinal, blob);
-                            }
                     }
                     btnStop.Enabled = false;
                 }
@@ -4053,6 +4064,7 @@ namespace freeSQL
             this.sqlGrid.TabIndex = 0;
             this.sqlGrid.CellMouseDown += new System.Windows.Forms.DataGridViewCellMouseEventHandler(this.sqlGrid_CellMouseDown);
             this.sqlGrid.DataError += new System.Windows.Forms.DataGridViewDataErrorEventHandler(this.sqlGrid_DataError);
+            this.sqlGrid.DataSourceChanged += new System.EventHandler(this.sqlGrid_DataSourceChanged);
             this.sqlGrid.MouseDown += new System.Windows.Forms.MouseEventHandler(this.sqlGrid_MouseDown);
             // 
             // statusBar

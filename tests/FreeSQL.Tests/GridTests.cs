@@ -94,6 +94,35 @@ namespace FreeSQL.Tests
         }
 
         [Fact]
+        public void AfterABlobQuery_TheGridShowsOnlyTheNextTablesColumnsAndRows()
+        {
+            frmSQL w = Browse("drop table if exists t_nokey; create table t_grid (id int primary key, name text, data bytea); insert into t_grid values (1, 'a', null), (2, 'b', '\\x01'), (3, 'c', null);" +
+                " create table t_nokey (code text, name text); insert into t_nokey values ('a', 'x'), ('b', 'y'), ('c', 'z');", "select * from t_grid order by id");
+            Assert.Equal("id,name,data", string.Join(",", Grid(w).Columns.Cast<DataGridViewColumn>().Select(c => c.Name)));
+            Ui.Get<TextBox>(w, "sqlText").Text = "select * from t_nokey order by code";
+            Ui.Click(w, "btnExecuteQuery_Click");
+            Assert.Equal("code,name", string.Join(",", Grid(w).Columns.Cast<DataGridViewColumn>().Select(c => c.Name)));
+            Assert.Equal(3, Ui.Grid(w).Rows.Count);
+            Grid(w).ClearSelection();
+            Grid(w).Rows[0].Cells[0].Selected = true;
+            Ui.Click(w, "bindingNavigatorKeyItem_Click");
+            Grid(w).Rows[1].Cells[1].Value = "changed";
+            Commit(w);
+            Assert.Equal("x,changed,z", Ui.Sql("select string_agg(coalesce(name, 'NULL'), ',' order by code) from t_nokey"));
+
+            // New and a pane switch unbind the grid as well; the BLOB pane shows its own columns again.
+            Ui.Get<TextBox>(w, "sqlText").Text = "select * from t_grid order by id";
+            Ui.Click(w, "btnExecuteQuery_Click");
+            Ui.Click(w, "btnConnect2_Click");
+            Assert.Empty(Grid(w).Columns);
+            Ui.Click(w, "btnConnect1_Click");
+            Assert.Equal(new byte[] { 1 }, Grid(w).Rows[1].Cells["data"].Value);
+            Ui.Click(w, "btnNewQuery_Click");
+            Assert.Empty(Grid(w).Columns);
+            Ui.Close(w);
+        }
+
+        [Fact]
         public void CaseButtons_ChangeTheCurrentCell()
         {
             frmSQL w = KeyTable();
