@@ -2347,6 +2347,12 @@ namespace freeSQL
         private void sqlText_KeyPress(object sender, KeyPressEventArgs e)
         {
             modifiedSqlText[actualPane] = true;
+            // Mono's TextBox stores a typed Enter as "\n" alone; scripts and blocks split on "\r\n".
+            if (e.KeyChar == '\r')
+            {
+                sqlText.SelectedText = "\r\n";
+                e.Handled = true;
+            }
         }
         #region "TextBox.CharFromPos function"
         [DllImport("user32", EntryPoint = "SendMessage", CharSet = CharSet.Auto)]

@@ -11,7 +11,7 @@ namespace FreeSQL.Tests
 
         static Action<Form> KeepReport()
         {
-            return f => { report = Ui.Get<TextBox>(f, "txtValue").Text; f.DialogResult = DialogResult.OK; };
+            return f => { report = f is frmEdit ? Ui.Get<TextBox>(f, "txtValue").Text : f.Text; f.DialogResult = DialogResult.OK; };
         }
 
         [Theory]
@@ -35,6 +35,34 @@ namespace FreeSQL.Tests
             Ui.Click(w, "btnShowLastError_Click");
             Assert.StartsWith("select * from no_table", report);
             Ui.Sql("drop table t_script", Ui.MyProvider, Ui.MyConnStr);
+            Ui.Close(w);
+        }
+    
+        /// <summary>
+        /// Types the text into the editor through its own key handling, '\r' being Enter.
+        /// </summary>
+        static void Type(TextBox t, string keys)
+        {
+            foreach (char c in keys)
+                Ui.Call(t, "WndProc", Message.Create(t.Handle, 0x102 /* WM_CHAR */, (IntPtr)c, IntPtr.Zero));
+        }
+
+        [Fact]
+        public void TypedLines_SplitTheScriptAndTheBlocks()
+        {
+            Ui.Sql("drop table if exists t_script; create table t_script (id int)");
+            frmSQL w = Ui.Open();
+            TextBox sqlText = Ui.Get<TextBox>(w, "sqlText");
+            Type(sqlText, "insert into t_script values (1);\rinsert into t_script values (2);\r");
+            Ui.Answer(KeepReport(), Ui.Reply(DialogResult.Yes));
+            Ui.Click(w, "btnExecuteScript_Click");
+            Assert.Equal(2, report.Split(new[] { "1 record(s) affected" }, StringSplitOptions.None).Length - 1);
+            Assert.Equal(2L, Ui.Sql("select count(*) from t_script"));
+
+            Ui.Click(w, "btnNewQuery_Click");
+            Type(sqlText, "select 1 as a\r/\rselect 2 as b");
+            Ui.Click(w, "btnExecuteQuery_Click");
+            Assert.Equal(2, Ui.Grid(w).Rows[0]["b"]);
             Ui.Close(w);
         }
     }
