@@ -50,6 +50,8 @@ namespace FreeSQL.Tests
             Ui.Answer(Ui.Press("btnOk_Click", f =>
             {
                 Ui.Get<CheckedListBox>(f, "lstGroup").SetItemChecked(0, true);
+                // A text column ticked under Sum adds nothing.
+                Ui.Get<CheckedListBox>(f, "lstSum").SetItemChecked(0, true);
                 Ui.Get<CheckedListBox>(f, "lstSum").SetItemChecked(1, true);
             }));
             Ui.Click(w, "btnPrint_Click");
@@ -58,7 +60,7 @@ namespace FreeSQL.Tests
             Assert.Equal(report, File.ReadAllText(Ui.Opened).Trim());
             string html = File.ReadAllText(report);
             Assert.Contains("select region, amount from t_print order by region, amount", html);
-            Assert.EndsWith("region|amount|east|east|1.50|east|2.00|Subtotal east |3.50|west|west|10.00|Subtotal west |10.00|Total |13.50", Cells(html));
+            Assert.EndsWith("region|amount|east|east|1.50|east|2.00|Subtotal east 0.00|3.50|west|west|10.00|Subtotal west 0.00|10.00|Total 0.00|13.50", Cells(html));
             Ui.Close(w);
         }
 

@@ -453,9 +453,10 @@ namespace velrolor
                 for (int ix = 0; ix < dt.Columns.Count; ix++)
                 {
                     object v = row[ix];
-                    if (ix < head.Length && sum.Contains(head[ix]) && v != DBNull.Value)
+                    // Every column is offered for sums: a value that is not a number adds nothing.
+                    decimal d;
+                    if (ix < head.Length && sum.Contains(head[ix]) && decimal.TryParse(nvl(v), NumberStyles.Any, CultureInfo.CurrentCulture, out d))
                     {
-                        decimal d = Convert.ToDecimal(v, CultureInfo.CurrentCulture);
                         subTotal[ix] += d; total[ix] += d;
                     }
                     b.Append("<td" + (fmt[ix] == "{0:N2}" ? " align=right" : "") + ">" + (v == DBNull.Value ? "&nbsp;" : HttpUtility.HtmlEncode(string.Format(fmt[ix], v))) + "</td>");
