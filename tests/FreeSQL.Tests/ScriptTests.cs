@@ -37,7 +37,7 @@ namespace FreeSQL.Tests
             Ui.Sql("drop table t_script", Ui.MyProvider, Ui.MyConnStr);
             Ui.Close(w);
         }
-    
+
         /// <summary>
         /// Types the text into the editor through its own key handling, '\r' being Enter.
         /// </summary>
