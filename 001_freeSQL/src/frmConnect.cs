@@ -5,6 +5,8 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.IO;
 using System.Diagnostics;
+using System.Security.Cryptography;
+using System.Text;
 using Microsoft.Win32;
 using velrolor;
 
@@ -79,7 +81,7 @@ namespace freeSQL
                 // true.
                 StorePasswords.Checked = Convert.ToBoolean(k.GetValue("StorePasswords", true));
                 provider.Text = k.GetValue("dbProvider", "").ToString();
-                connstr.Text = k.GetValue("dbConnStr", "").ToString();
+                connstr.Text = Unprotect(k.GetValue("dbConnStr", ""));
                 // ActiveTab holds a tab page's TabIndex, which is used here as a position in
                 // TabPages. tabPage1 and tabPage2 must keep TabIndex 0 and 1 in that order.
                 this.tabControl1.SelectedTab = tabControl1.TabPages[Convert.ToInt32(k.GetValue("ActiveTab", 0))];
@@ -135,8 +137,9 @@ namespace freeSQL
                 MessageBox.Show(ex.Message, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 return;
             }
-            // The root key holds the last used settings and never a password. A password is only
-            // written to a named profile subkey.
+            // The root key holds the last used settings and no password field. A password is only
+            // written to a named profile subkey. Passwords and connection strings, which may hold
+            // one, are stored encrypted for the current user.
             Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.CurrentUser.CreateSubKey("Software\\FreeSQL");
 
             key.SetValue("dbType", dbtype.Text, Microsoft.Win32.RegistryValueKind.String);
@@ -145,7 +148,7 @@ namespace freeSQL
             key.SetValue("dbDataBase", database.Text, Microsoft.Win32.RegistryValueKind.String);
             key.SetValue("dbPort", port.Text, Microsoft.Win32.RegistryValueKind.String);
             key.SetValue("dbProvider", provider.Text, Microsoft.Win32.RegistryValueKind.String);
-            key.SetValue("dbConnStr", connstr.Text, Microsoft.Win32.RegistryValueKind.String);
+            key.SetValue("dbConnStr", Protect(connstr.Text), Microsoft.Win32.RegistryValueKind.String);
             key.SetValue("StorePasswords", StorePasswords.Checked, Microsoft.Win32.RegistryValueKind.DWord);
             key.SetValue("ActiveTab", tabControl1.SelectedTab.TabIndex, Microsoft.Win32.RegistryValueKind.DWord);
 
@@ -164,12 +167,12 @@ namespace freeSQL
                     // including the password, brings up the update prompt.
                     if (key.GetValue("dbType", "0").ToString() != dbtype.SelectedIndex.ToString() ||
                         key.GetValue("dbUser", "").ToString() != userid.Text ||
-                        key.GetValue("dbPassword", "").ToString() != password.Text ||
+                        Unprotect(key.GetValue("dbPassword", "")) != password.Text ||
                         key.GetValue("dbServer", "").ToString() != server.Text ||
                         key.GetValue("dbDataBase", "").ToString() != database.Text ||
                         key.GetValue("dbPort", "").ToString() != port.Text ||
                         key.GetValue("dbProvider", "").ToString() != provider.Text ||
-                        key.GetValue("dbConnStr", "").ToString() != connstr.Text ||
+                        Unprotect(key.GetValue("dbConnStr", "")) != connstr.Text ||
                         Convert.ToInt32(key.GetValue("ActiveTab", 0)) != tabControl1.SelectedTab.TabIndex)
                     {
                         DialogResult d = MessageBox.Show("Update profile with new data?", Application.ProductName,
@@ -186,7 +189,7 @@ namespace freeSQL
                     key.SetValue("dbType", dbtype.SelectedIndex);
                     key.SetValue("dbUser", userid.Text, Microsoft.Win32.RegistryValueKind.String);
                     if (StorePasswords.Checked)
-                        key.SetValue("dbPassword", password.Text, Microsoft.Win32.RegistryValueKind.String);
+                        key.SetValue("dbPassword", Protect(password.Text), Microsoft.Win32.RegistryValueKind.String);
                     else
                         try { key.DeleteValue("dbPassword"); }
                         catch { }
@@ -194,7 +197,7 @@ namespace freeSQL
                     key.SetValue("dbDataBase", database.Text, Microsoft.Win32.RegistryValueKind.String);
                     key.SetValue("dbPort", port.Text, Microsoft.Win32.RegistryValueKind.String);
                     key.SetValue("dbProvider", provider.Text, Microsoft.Win32.RegistryValueKind.String);
-                    key.SetValue("dbConnStr", connstr.Text, Microsoft.Win32.RegistryValueKind.String);
+                    key.SetValue("dbConnStr", Protect(connstr.Text), Microsoft.Win32.RegistryValueKind.String);
                     key.SetValue("ActiveTab", tabControl1.SelectedTab.TabIndex, Microsoft.Win32.RegistryValueKind.DWord);
                 }
             }
@@ -252,12 +255,12 @@ namespace freeSQL
                 catch
                 { }
                 userid.Text = k.GetValue("dbUser", "").ToString();
-                password.Text = k.GetValue("dbPassword", "").ToString();
+                password.Text = Unprotect(k.GetValue("dbPassword", ""));
                 server.Text = k.GetValue("dbServer", "").ToString();
                 database.Text = k.GetValue("dbDataBase", "").ToString();
                 port.Text = k.GetValue("dbPort", "").ToString();
                 provider.Text = k.GetValue("dbProvider", "").ToString();
-                connstr.Text = k.GetValue("dbConnStr", "").ToString();
+                connstr.Text = Unprotect(k.GetValue("dbConnStr", ""));
 
                 this.tabControl1.SelectedTab = tabControl1.TabPages[Convert.ToInt32(k.GetValue("ActiveTab", 0))];
                 profile.Focus();
@@ -450,6 +453,26 @@ namespace freeSQL
                     return velrolor7.ProviderTypes.Cubrid;
                 default:
                     return velrolor7.ProviderTypes.Unknown;
+            }
+        }
+        /// <summary>
+        /// Passwords and connection strings are stored encrypted for the current user (DPAPI),
+        /// as Base64 text. A value that does not decrypt, such as one saved as plain text before,
+        /// is read as it stands.
+        /// </summary>
+        private static string Protect(string text)
+        {
+            return Convert.ToBase64String(ProtectedData.Protect(Encoding.UTF8.GetBytes(text), null, DataProtectionScope.CurrentUser));
+        }
+        private static string Unprotect(object stored)
+        {
+            try
+            {
+                return Encoding.UTF8.GetString(ProtectedData.Unprotect(Convert.FromBase64String(stored.ToString()), null, DataProtectionScope.CurrentUser));
+            }
+            catch
+            {
+                return stored.ToString();
             }
         }
         protected override void Dispose(bool disposing)

@@ -63,6 +63,9 @@ namespace FreeSQL.Tests
             Ui.Click(c, "btnOk_Click");
             Assert.True(c.Choosed);
             Assert.Equal(velrolor7.ProviderTypes.mysql, n7.ProviderType);
+            // The connection string holds the password: it is stored encrypted and read back.
+            Assert.DoesNotContain("Password", (string)Registry.CurrentUser.OpenSubKey(@"Software\FreeSQL").GetValue("dbConnStr"));
+            Assert.Equal(Ui.MyConnStr, Ui.Get<TextBox>(Dialog(new velrolor7()), "connstr").Text);
         }
 
         [Fact]
@@ -87,7 +90,7 @@ namespace FreeSQL.Tests
             Fill(c, 4, "5432", "freesql");
             Ui.Get<ComboBox>(c, "profile").Text = "pgtest";
             Ui.Click(c, "btnOk_Click");
-            Assert.Equal("freesql", Registry.CurrentUser.OpenSubKey(@"Software\FreeSQL\pgtest").GetValue("dbPassword"));
+            Assert.DoesNotContain("freesql", (string)Registry.CurrentUser.OpenSubKey(@"Software\FreeSQL\pgtest").GetValue("dbPassword"));
 
             c = Dialog(new velrolor7());
             Fill(c, 2, "", "");
