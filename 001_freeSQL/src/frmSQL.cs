@@ -2297,9 +2297,13 @@ namespace freeSQL
             }
         }
 
+        /// <summary>
+        /// Only text in the drag form of the tree and grid, with at least two dots, is taken: the
+        /// drop handler splits it into three parts.
+        /// </summary>
         private void sqlText_DragEnter(object sender, DragEventArgs e)
         {
-            if (e.Data.GetDataPresent(DataFormats.Text))
+            if (e.Data.GetDataPresent(DataFormats.Text) && e.Data.GetData(DataFormats.Text).ToString().Split('.').Length >= 3)
                 e.Effect = DragDropEffects.Copy;
             else
                 e.Effect = DragDropEffects.None;

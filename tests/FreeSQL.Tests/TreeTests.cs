@@ -110,9 +110,17 @@ namespace FreeSQL.Tests
             Assert.Equal("select price,  from t", Text(w));
             Ui.Call(w, "sqlTree_KeyUp", w, new KeyEventArgs(Keys.Control | Keys.C));
             Assert.Equal("price", Clipboard.GetText());
-            DragEventArgs drop = new DragEventArgs(new DataObject(DataFormats.Text, ".t_tree."), 0, 10, 10, DragDropEffects.Copy, DragDropEffects.Copy);
+            DragEventArgs drop = new DragEventArgs(new DataObject(DataFormats.Text, ".t_tree."), 0, 10, 10, DragDropEffects.Copy, DragDropEffects.None);
+            Ui.Call(w, "sqlText_DragEnter", w, drop);
+            Assert.Equal(DragDropEffects.Copy, drop.Effect);
             // Mono answers the user32 character lookup with 0, so the name lands at the start.
             Ui.Call(w, "sqlText_DragDrop", w, drop);
+            Assert.Equal("t_treeselect price,  from t", Text(w));
+            // Text from another program is dropped, as the framework does, only when entering took it.
+            DragEventArgs plain = new DragEventArgs(new DataObject(DataFormats.Text, "plain text"), 0, 10, 10, DragDropEffects.Copy, DragDropEffects.None);
+            Ui.Call(w, "sqlText_DragEnter", w, plain);
+            if (plain.Effect != DragDropEffects.None)
+                Ui.Call(w, "sqlText_DragDrop", w, plain);
             Assert.Equal("t_treeselect price,  from t", Text(w));
             Ui.Close(w);
         }
