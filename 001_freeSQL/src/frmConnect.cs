@@ -85,6 +85,7 @@ namespace freeSQL
                 // ActiveTab holds a tab page's TabIndex, which is used here as a position in
                 // TabPages. tabPage1 and tabPage2 must keep TabIndex 0 and 1 in that order.
                 this.tabControl1.SelectedTab = tabControl1.TabPages[Convert.ToInt32(k.GetValue("ActiveTab", 0))];
+                k.Close();
             }
         }
         private void frmConnect_Activated(object sender, System.EventArgs e)
@@ -151,6 +152,7 @@ namespace freeSQL
             key.SetValue("dbConnStr", Protect(connstr.Text), Microsoft.Win32.RegistryValueKind.String);
             key.SetValue("StorePasswords", StorePasswords.Checked, Microsoft.Win32.RegistryValueKind.DWord);
             key.SetValue("ActiveTab", tabControl1.SelectedTab.TabIndex, Microsoft.Win32.RegistryValueKind.DWord);
+            key.Close();
 
             bool bUpdate = false;
             if (profile.Text != "")
@@ -200,6 +202,7 @@ namespace freeSQL
                     key.SetValue("dbConnStr", Protect(connstr.Text), Microsoft.Win32.RegistryValueKind.String);
                     key.SetValue("ActiveTab", tabControl1.SelectedTab.TabIndex, Microsoft.Win32.RegistryValueKind.DWord);
                 }
+                key.Close();
             }
             // Callers read Choosed. It becomes true only after a successful open, and Cancel sets
             // it false.
@@ -263,6 +266,7 @@ namespace freeSQL
                 connstr.Text = Unprotect(k.GetValue("dbConnStr", ""));
 
                 this.tabControl1.SelectedTab = tabControl1.TabPages[Convert.ToInt32(k.GetValue("ActiveTab", 0))];
+                k.Close();
                 profile.Focus();
             }
         }
@@ -359,6 +363,7 @@ namespace freeSQL
                 // redirected pipe fills.
                 string output = _functionProcess.StandardOutput.ReadToEnd();
                 _functionProcess.WaitForExit();
+                _functionProcess.Close();
                 string[] dbserver = output.Split('\r', '\n');
                 // Only lines that start with a double backslash name machines. The backslashes and
                 // anything after the first space are dropped, so "\\HOST   note" gives "HOST".

@@ -65,6 +65,7 @@ namespace freeSQL
             {
                 optFontEdit.Font = (System.Drawing.Font)fc.ConvertFromString(fontEdit);
             }
+            rk.Close();
         }
 
         private void btnOK_Click(object sender, EventArgs e)
@@ -89,6 +90,7 @@ namespace freeSQL
             rk.SetValue("FontSql", fc.ConvertToString(optFontSql.Font), Microsoft.Win32.RegistryValueKind.String);
             rk.SetValue("FontGrid", fc.ConvertToString(optFontGrid.Font), Microsoft.Win32.RegistryValueKind.String);
             rk.SetValue("FontEdit", fc.ConvertToString(optFontEdit.Font), Microsoft.Win32.RegistryValueKind.String);
+            rk.Close();
             this.Close();
         }
 
