@@ -585,9 +585,9 @@ namespace freeSQL
                 modifiedSqlText[actualPane] = false;
                 paneFileName[actualPane] = fn;
             }
-            catch
+            catch (Exception ex)
             {
-                // nothing
+                MessageBox.Show(ex.Message, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             SetStatusText("");
         }
