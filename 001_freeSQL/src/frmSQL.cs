@@ -1104,8 +1104,6 @@ namespace freeSQL
         private void execute(string DiskFile)
         {
             TextWriter tw = null;
-            if (DiskFile != "")
-                tw = new StreamWriter(DiskFile);
             // Mono's grid fails when the list it shows changes under it, so it is unbound first.
             sqlGrid.DataSource = null;
             bindingSource.DataSource = null;
@@ -1173,6 +1171,8 @@ namespace freeSQL
                 SetStatusText("Executing query...");
                 try
                 {
+                    if (DiskFile != "")
+                        tw = new StreamWriter(DiskFile);
                     // cloning parameter because later will be thrown-out by DbCommand()
                     DbParameter[] queryParamsClone = null;
                     if (queryParams != null)
@@ -1268,6 +1268,8 @@ namespace freeSQL
                 }
                 finally
                 {
+                    if (tw != null)
+                        tw.Close();
                     if (rea != null)
                         if (!rea.IsClosed)
                         {
