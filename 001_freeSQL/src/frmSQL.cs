@@ -869,15 +869,15 @@ namespace freeSQL
                         strCreate += ",";
                     }
                     strCreate += n7.Quote(ddl.PrimaryKey[ix].ColumnName);
-                    strKey += ddl.PrimaryKey[ix].ColumnName + ",";
+                    strKey += ddl.PrimaryKey[ix].ColumnName + ", ";
                 }
                 strCreate += ")\r\n/\r\n";
             }
 
             // Indexes
             if (strKey != "")
-                strKey = "(" + n7.RTrunc(strKey, 1) + ")";
-            // strKey holds the key columns in parentheses, e.g. (ID). An index whose column list
+                strKey = "(" + n7.RTrunc(strKey, 2) + ")";
+            // strKey holds the key columns in parentheses, e.g. (ID, LINE). An index whose column list
             // text is the same is taken as the key's own index and is not written again.
             if (GetNodeTag(tn.LastNode) == "I")
                 foreach (TreeNode tni in tn.LastNode.Nodes)
