@@ -2596,9 +2596,12 @@ namespace freeSQL
                     string ss = "";  //SS: for step out from parantheses grouping
                     while (sql.Substring(i, 1) != ")" || lev != 0)
                     {
-                        if (sql.Substring(i, 1) == "'")         // step next if next string enclosed in parantheses
+                        if (sql.Substring(i, 1) == "'")         // a quoted string is copied up to its closing quote, so its parentheses do not count
+                        {
+                            ss += "'"; i++;
                             while (sql.Substring(i, 1) != "'")
-                                b += sql.Substring(i++, 1);
+                                ss += sql.Substring(i++, 1);
+                        }
                         if (sql.Substring(i, 1) == "(")
                             lev++;
                         else if (sql.Substring(i, 1) == ")")
