@@ -339,9 +339,9 @@ namespace freeSQL
                         {
                             if (n7.ProviderType == velrolor.velrolor7.ProviderTypes.odpNet)
                                 sqlValues += "to_date('" + Convert.ToDateTime(dt.Rows[ixr][ixc]).ToString(@"yyyy-MM-dd HH\:mm\:ss") + "','yyyy-mm-dd hh24:mi:ss')";
-                            else if (n7.ProviderType == velrolor.velrolor7.ProviderTypes.clientfw)
+                            else if (n7.ProviderType == velrolor.velrolor7.ProviderTypes.SQL)
                                 sqlValues += "Convert(DateTime,'" + Convert.ToDateTime(dt.Rows[ixr][ixc]).ToString(@"yyyy-MM-dd HH\:mm\:ss") + "',120)";
-                            else if (n7.ProviderType == velrolor.velrolor7.ProviderTypes.olemdb)
+                            else if (n7.ProviderType == velrolor.velrolor7.ProviderTypes.OLEDB)
                                 sqlValues += "#" + Convert.ToDateTime(dt.Rows[ixr][ixc]).ToString(@"dd/MM/yyyy HH:mm:ss") + "#";
                             else
                                 sqlValues += "'" + Convert.ToDateTime(dt.Rows[ixr][ixc]).ToString(@"yyyy-MM-dd HH\:mm\:ss") + "'";
@@ -771,7 +771,7 @@ namespace freeSQL
             string strCreate = "DROP TABLE " + tn.Text + "\r\n/\r\n";
             strCreate += "CREATE TABLE " + tn.Text + "\r\n(\r\n";
 
-            if (n7.ProviderType == velrolor.velrolor7.ProviderTypes.clientfw)
+            if (n7.ProviderType == velrolor.velrolor7.ProviderTypes.SQL)
             {
                 string tableName = tn.Text;
                 // The sysobjects lookup matches the bare table name, so a schema prefix is
@@ -1898,7 +1898,7 @@ namespace freeSQL
                 string sqlWhere;
                 bool loadNodes = true;
 
-                if (n7.ProviderType == velrolor.velrolor7.ProviderTypes.clientfw)
+                if (n7.ProviderType == velrolor.velrolor7.ProviderTypes.SQL)
                 {
                     sqlWhere = n7.Decode(sqlWhat, "TABLE", "U", "VIEW", "V", "SYNONYM", "SN");
                     // Synonyms are read from sysobjects; tables and views come from the provider's
@@ -1942,7 +1942,7 @@ namespace freeSQL
                         dt.Columns["name"].ColumnName = "TABLE_NAME";
                     }
                 }
-                else if (n7.ProviderType == velrolor.velrolor7.ProviderTypes.olemdb)
+                else if (n7.ProviderType == velrolor.velrolor7.ProviderTypes.OLEDB)
                 {
                     rc = new string[4] { null, null, null, sqlWhat };
                     dt = n7.GetSchema("Tables", rc);
@@ -1999,7 +1999,7 @@ namespace freeSQL
             {
                 DataTable dt = new DataTable();
                 TreeNode e1;
-                if ((GetNodeTag(e0) == "T" || GetNodeTag(e0) == "V") && n7.ProviderType == velrolor.velrolor7.ProviderTypes.clientfw)	//columns
+                if ((GetNodeTag(e0) == "T" || GetNodeTag(e0) == "V") && n7.ProviderType == velrolor.velrolor7.ProviderTypes.SQL)	//columns
                 {
                     string tableName = e0.Text;
                     if (tableName.IndexOf('.') > 0)
@@ -2130,7 +2130,7 @@ namespace freeSQL
                         e1.Tag = "F";
                     }
                 }
-                else if (GetNodeTag(e0) == "I" && n7.ProviderType == velrolor.velrolor7.ProviderTypes.clientfw)
+                else if (GetNodeTag(e0) == "I" && n7.ProviderType == velrolor.velrolor7.ProviderTypes.SQL)
                 {
                     DbConnection cnt = n7.CreateConnection();
                     cnt.Open();
@@ -2575,7 +2575,7 @@ namespace freeSQL
                     break; // from while
 
                 // Access date quote - keep indent to upper level
-                if (n7.ProviderType == velrolor.velrolor7.ProviderTypes.olemdb && sql.Substring(i, 1) == "#")
+                if (n7.ProviderType == velrolor.velrolor7.ProviderTypes.OLEDB && sql.Substring(i, 1) == "#")
                 {
                     b += "#"; i++;
                     while (sql.Substring(i, 1) != "#") { b += sql.Substring(i, 1); i++; cMargin++; }
@@ -2847,7 +2847,7 @@ namespace freeSQL
                 Limit = qLimit;
             if (Limit != "0")
             {
-                if (n7.ProviderType == velrolor.velrolor7.ProviderTypes.clientfw)
+                if (n7.ProviderType == velrolor.velrolor7.ProviderTypes.SQL)
                     tQuery = "SELECT TOP " + Limit + " " + tQuery.Substring(7);
                 else if (n7.ProviderType == velrolor.velrolor7.ProviderTypes.odpNet)
                     tQuery = n7.AddWhere(tQuery, "ROWNUM <= " + Limit);
@@ -3025,7 +3025,7 @@ namespace freeSQL
             if (s == "")
                 s = n7.GetConnectionProperty("server");
             // For this provider only the file name part of the data source is shown.
-            if (n7.ProviderType == velrolor.velrolor7.ProviderTypes.olemdb)
+            if (n7.ProviderType == velrolor.velrolor7.ProviderTypes.OLEDB)
                 s = Path.GetFileName(s);
             ssSRV.Text = s;
             s = n7.GetConnectionProperty("database");

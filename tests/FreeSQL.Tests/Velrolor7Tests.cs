@@ -9,8 +9,6 @@ namespace FreeSQL.Tests
     public class Velrolor7Tests
     {
         [Theory]
-        [InlineData("System.Data.SqlClient", velrolor7.ProviderTypes.SQL, velrolor7.ProviderTypes.clientfw)]
-        [InlineData("System.Data.OleDb", velrolor7.ProviderTypes.OLEDB, velrolor7.ProviderTypes.olemdb)]
         [InlineData("Oracle.DataAccess.Client", velrolor7.ProviderTypes.Oracle, velrolor7.ProviderTypes.odpNet)]
         public void BothNamesOfAProvider_CompareEqual(string provider, velrolor7.ProviderTypes a, velrolor7.ProviderTypes b)
         {

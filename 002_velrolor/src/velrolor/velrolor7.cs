@@ -19,13 +19,13 @@ namespace velrolor
     public class velrolor7
     {
         /// <summary>
-        /// Two generations of names for the same providers: SQL and clientfw are SqlClient,
-        /// OLEDB and olemdb OleDb (Access), Oracle and odpNet Oracle.
+        /// SQL is SqlClient and OLEDB OleDb (Access); odpNet, Oracle's own name for its provider
+        /// (ODP.NET), is Oracle.
         /// </summary>
         public enum ProviderTypes
         {
             Unknown, OLEDB, SQL, ODBC, Oracle, PostgreSQL, Cubrid, mysql, sqlite, btrieve,
-            olemdb = OLEDB, clientfw = SQL, odpNet = Oracle
+            odpNet = Oracle
         }
 
         public enum StringType { NumbersOnly, Identifier, Minimal }
