@@ -454,31 +454,31 @@ namespace freeSQL
             }
         }
 
-        private void btnConnect1_Click(object sender, EventArgs e)
+        private void btnPane1_Click(object sender, EventArgs e)
         {
             btnPane1.Checked = true; btnPane2.Checked = false; btnPane3.Checked = false; btnPane4.Checked = false; btnPane5.Checked = false;
             SwitchToPane(0);
         }
 
-        private void btnConnect2_Click(object sender, EventArgs e)
+        private void btnPane2_Click(object sender, EventArgs e)
         {
             btnPane1.Checked = false; btnPane2.Checked = true; btnPane3.Checked = false; btnPane4.Checked = false; btnPane5.Checked = false;
             SwitchToPane(1);
         }
 
-        private void btnConnect3_Click(object sender, EventArgs e)
+        private void btnPane3_Click(object sender, EventArgs e)
         {
             btnPane1.Checked = false; btnPane2.Checked = false; btnPane3.Checked = true; btnPane4.Checked = false; btnPane5.Checked = false;
             SwitchToPane(2);
         }
 
-        private void btnConnect4_Click(object sender, EventArgs e)
+        private void btnPane4_Click(object sender, EventArgs e)
         {
             btnPane1.Checked = false; btnPane2.Checked = false; btnPane3.Checked = false; btnPane4.Checked = true; btnPane5.Checked = false;
             SwitchToPane(3);
         }
 
-        private void btnConnect5_Click(object sender, EventArgs e)
+        private void btnPane5_Click(object sender, EventArgs e)
         {
             btnPane1.Checked = false; btnPane2.Checked = false; btnPane3.Checked = false; btnPane4.Checked = false; btnPane5.Checked = true;
             SwitchToPane(4);
@@ -3355,7 +3355,7 @@ namespace freeSQL
             this.btnPane1.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.D1)));
             this.btnPane1.Size = new System.Drawing.Size(185, 22);
             this.btnPane1.Text = "Connection 1";
-            this.btnPane1.Click += new System.EventHandler(this.btnConnect1_Click);
+            this.btnPane1.Click += new System.EventHandler(this.btnPane1_Click);
             // 
             // btnPane2
             // 
@@ -3366,7 +3366,7 @@ namespace freeSQL
             this.btnPane2.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.D2)));
             this.btnPane2.Size = new System.Drawing.Size(185, 22);
             this.btnPane2.Text = "Connection 2";
-            this.btnPane2.Click += new System.EventHandler(this.btnConnect2_Click);
+            this.btnPane2.Click += new System.EventHandler(this.btnPane2_Click);
             // 
             // btnPane3
             // 
@@ -3377,7 +3377,7 @@ namespace freeSQL
             this.btnPane3.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.D3)));
             this.btnPane3.Size = new System.Drawing.Size(185, 22);
             this.btnPane3.Text = "Connection 3";
-            this.btnPane3.Click += new System.EventHandler(this.btnConnect3_Click);
+            this.btnPane3.Click += new System.EventHandler(this.btnPane3_Click);
             // 
             // btnPane4
             // 
@@ -3388,7 +3388,7 @@ namespace freeSQL
             this.btnPane4.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.D4)));
             this.btnPane4.Size = new System.Drawing.Size(185, 22);
             this.btnPane4.Text = "Connection 4";
-            this.btnPane4.Click += new System.EventHandler(this.btnConnect4_Click);
+            this.btnPane4.Click += new System.EventHandler(this.btnPane4_Click);
             // 
             // btnPane5
             // 
@@ -3399,7 +3399,7 @@ namespace freeSQL
             this.btnPane5.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.D5)));
             this.btnPane5.Size = new System.Drawing.Size(185, 22);
             this.btnPane5.Text = "Connection 5";
-            this.btnPane5.Click += new System.EventHandler(this.btnConnect5_Click);
+            this.btnPane5.Click += new System.EventHandler(this.btnPane5_Click);
             // 
             // toolStripSeparator1
             // 

@@ -113,9 +113,9 @@ namespace FreeSQL.Tests
             // New and a pane switch unbind the grid as well; the BLOB pane shows its own columns again.
             Ui.Get<TextBox>(w, "sqlText").Text = "select * from t_grid order by id";
             Ui.Click(w, "btnExecuteQuery_Click");
-            Ui.Click(w, "btnConnect2_Click");
+            Ui.Click(w, "btnPane2_Click");
             Assert.Empty(Grid(w).Columns);
-            Ui.Click(w, "btnConnect1_Click");
+            Ui.Click(w, "btnPane1_Click");
             Assert.Equal(new byte[] { 1 }, Grid(w).Rows[1].Cells["data"].Value);
             Ui.Click(w, "btnNewQuery_Click");
             Assert.Empty(Grid(w).Columns);

@@ -14,7 +14,7 @@ namespace FreeSQL.Tests
             sqlText.Text = "select 1 as one";
             Ui.Click(w, "btnExecuteQuery_Click");
 
-            Ui.Click(w, "btnConnect2_Click");
+            Ui.Click(w, "btnPane2_Click");
             Assert.Equal("", sqlText.Text);
             Ui.Answer(Ui.Press("btnOk_Click", c =>
             {
@@ -28,7 +28,7 @@ namespace FreeSQL.Tests
             Ui.Click(w, "btnExecuteQuery_Click");
             Assert.Equal("freesql", Ui.Grid(w).Rows[0]["db"]);
 
-            Ui.Click(w, "btnConnect1_Click");
+            Ui.Click(w, "btnPane1_Click");
             Assert.Equal("select 1 as one", sqlText.Text);
             Assert.Equal(1, Ui.Grid(w).Rows[0]["one"]);
             Assert.Equal("Pane 1", Ui.Get<ToolStripStatusLabel>(w, "ssPane").Text);
