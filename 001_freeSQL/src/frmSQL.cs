@@ -84,8 +84,6 @@ namespace freeSQL
         /// </summary>
         private void frmSQL_Load(object sender, EventArgs e)
         {
-            freelib fl = new freelib();
-
             // Initialize Registry
             RegistryKey rkey = Registry.CurrentUser.OpenSubKey(@"Software\FreeSQL", true);
             if (rkey == null)
@@ -1244,7 +1242,7 @@ namespace freeSQL
                         Cursor.Current = Cursors.AppStarting;
                         // True when the row count is a multiple of 15 (0, 15, 30, ...), so the
                         // status text and the file flush run every 15 rows.
-                        if (Convert.ToInt32(dt.Rows.Count / 15) == Convert.ToDouble(Convert.ToDouble(dt.Rows.Count) / 15))
+                        if (dt.Rows.Count / 15 == Convert.ToDouble(dt.Rows.Count) / 15)
                         {
                             SetStatusText(dt.Rows.Count.ToString() + " record(s) retrieved");
                             if (tw != null)
@@ -1598,8 +1596,7 @@ namespace freeSQL
                 this.Validate();                // Forces to parse uncommitted cell
                 sqlGrid.EndEdit();              // Commit edit by click commit button
                 bindingSource.EndEdit();        // Mono has no Validate: the row being edited or added reaches the table here
-                DataTable dt = new DataTable();
-                dt = (DataTable)bindingSource.DataSource;
+                DataTable dt = (DataTable)bindingSource.DataSource;
                 // Changes are written using the pane's last run query.
                 if (n7.DataTableUpdate(dt, lastSqlText[actualPane]) == false)
                     MessageBox.Show("There are rows with error that cannot be saved.", Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -1793,7 +1790,7 @@ namespace freeSQL
             int totalWidth = 0;
             for (int ix = 0; ix < sqlGrid.ColumnCount; ix++)
                 totalWidth += sqlGrid.Columns[ix].Width;
-            int cWidth = Convert.ToInt32(totalWidth / 10);
+            int cWidth = totalWidth / 10;
             if (cWidth > 100)
                 cWidth = 100; // seems good with 1300 pixels and not to small with 100 pixels
 
@@ -1803,7 +1800,7 @@ namespace freeSQL
             for (int ix = 0; ix < sqlGrid.ColumnCount; ix++)
             {
                 cHeader += sqlGrid.Columns[ix].HeaderText + ";";
-                int fWidth = Convert.ToInt32(sqlGrid.Columns[ix].Width * cWidth / totalWidth);
+                int fWidth = sqlGrid.Columns[ix].Width * cWidth / totalWidth;
                 if (fWidth <= 0)
                     fWidth = 1;
                 if (sqlGrid.Columns[ix].ValueType == System.Type.GetType("System.DateTime") && fWidth < 10)
@@ -2135,9 +2132,8 @@ namespace freeSQL
                     DbConnection cnt = n7.CreateConnection();
                     cnt.Open();
                     dt.Clear();
-                    string[] rc2 = new string[3];
-                    rc2[2] = e0.Parent.Text;
-                    rc = rc2;
+                    rc = new string[3];
+                    rc[2] = e0.Parent.Text;
                     dt = cnt.GetSchema("IndexColumns", rc);
                     cnt.Close();
                     if (dt.Rows.Count > 0)
