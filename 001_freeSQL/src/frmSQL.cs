@@ -384,20 +384,20 @@ namespace freeSQL
                     line = "";
                     for (int ixc = 0; ixc < sqlGrid.Rows[ixr].Cells.Count; ixc++)
                     {
-                        string strMask = n7.nvl(sqlGrid.Rows[ixr].Cells[ixc].Value);
+                        string cellText = n7.nvl(sqlGrid.Rows[ixr].Cells[ixc].Value);
 
                         if (fnext == ".csv")
                         {
                             // Embedded quotes are doubled, e.g. 12" pipe is written as "12""
                             // pipe".
-                            line += "\"" + strMask.Replace("\"", "\"\"") + "\"";
+                            line += "\"" + cellText.Replace("\"", "\"\"") + "\"";
                             if (ixc < sqlGrid.Rows[ixr].Cells.Count - 1)
                                 line += ";";
                         }
                         else if (fnext == ".txt")
-                            line += strMask + Convert.ToChar(9).ToString();
+                            line += cellText + Convert.ToChar(9).ToString();
                         else if (fnext == ".dat")
-                            line += strMask;
+                            line += cellText;
                     }
                     sw.WriteLine(line);
                 }
@@ -824,24 +824,24 @@ namespace freeSQL
             else
             {
                 // other providers through the connection schema
-                string[] rc;
+                string[] restrictions;
                 // The restrictions are catalog, schema and table. A name without a dot leaves the
                 // schema open.
-                rc = new string[3] { null, null, null };
+                restrictions = new string[3] { null, null, null };
                 if (tn.Text.IndexOf('.') > 0)
                 {
-                    rc[1] = tn.Text.Split('.')[0];
-                    rc[2] = tn.Text.Split('.')[1];
+                    restrictions[1] = tn.Text.Split('.')[0];
+                    restrictions[2] = tn.Text.Split('.')[1];
                 }
                 else
                 {
-                    rc[1] = null;
-                    rc[2] = tn.Text;
+                    restrictions[1] = null;
+                    restrictions[2] = tn.Text;
                 }
 
                 DbConnection cnt = n7.CreateConnection();
                 cnt.Open();
-                ddl = cnt.GetSchema("Columns", rc);
+                ddl = cnt.GetSchema("Columns", restrictions);
                 cnt.Close();
                 for (int ix = 0; ix < ddl.Rows.Count; ix++)
                 {
@@ -1147,11 +1147,11 @@ namespace freeSQL
             // user fills them in, and a null result from the dialog cancels the run.
             if (qType == QueryType.Select || qType == QueryType.DML)
             {
-                string[] rc = n7.CreateParameterList(query);
-                if (rc != null)
+                string[] paramNames = n7.CreateParameterList(query);
+                if (paramNames != null)
                 {
                     frmParams f = new frmParams();
-                    f.prm_in = rc;
+                    f.prm_in = paramNames;
                     f.ShowDialog();
                     queryParams = f.prm_out;
                     if (queryParams == null)
@@ -1406,9 +1406,9 @@ namespace freeSQL
             lastSqlText[actualPane] = "";
             lastError = "";
 
-            string[] squ;
+            string[] statements;
             string[] sep = new string[1];
-            string rqh = "";
+            string report = "";
             string query;
             if (sqlText.SelectedText != "")
                 query = sqlText.SelectedText;
@@ -1421,12 +1421,12 @@ namespace freeSQL
             if (query.IndexOf("\r\n/") > 0)
             {
                 sep[0] = "\r\n/";
-                squ = query.Split(sep, StringSplitOptions.RemoveEmptyEntries);
+                statements = query.Split(sep, StringSplitOptions.RemoveEmptyEntries);
             }
             else if (query.IndexOf(";\r\n") > 0)
             {
                 sep[0] = ";\r\n";
-                squ = query.Split(sep, StringSplitOptions.RemoveEmptyEntries);
+                statements = query.Split(sep, StringSplitOptions.RemoveEmptyEntries);
             }
             else
             {
@@ -1450,84 +1450,84 @@ namespace freeSQL
             }
 
             ToolStripProgressBar pb = (ToolStripProgressBar)statusBar.Items["pBar"];
-            pb.Value = 0; pb.Maximum = squ.Length; pb.Visible = true;
+            pb.Value = 0; pb.Maximum = statements.Length; pb.Visible = true;
             // The form is disabled during the run. DoEvents after each statement keeps the window
             // painted.
             this.Enabled = false;
-            for (int ix = 0; ix < squ.Length; ix++)
+            for (int ix = 0; ix < statements.Length; ix++)
             {
                 // Pieces that are only white space, such as the line end left after the last
                 // separator, are skipped.
-                if (squ[ix].Trim() != "")
+                if (statements[ix].Trim() != "")
                     {
-                        squ[ix] = squ[ix].Trim();
+                        statements[ix] = statements[ix].Trim();
                         // Each statement appears in the report as its cleaned text cut to MARGIN
                         // characters.
-                        rqh += n7.SubString(queryCleanUp(squ[ix], true), 0, MARGIN) + " ...\r\n";
-                        QueryType qType = GetQueryType(squ[ix]);
+                        report += n7.SubString(queryCleanUp(statements[ix], true), 0, MARGIN) + " ...\r\n";
+                        QueryType qType = GetQueryType(statements[ix]);
                         if (qType == QueryType.Select)
                         {
                             DataTable dt = new DataTable();
-                            n7.DataTableFill(cnt, tn, dt, squ[ix], null, false);
+                            n7.DataTableFill(cnt, tn, dt, statements[ix], null, false);
                             if (n7.ErrorMessage != "")
                             {
-                                rqh += n7.ErrorMessage + "\r\n";
-                                lastError += (squ[ix] + "\r\n\r\n");
+                                report += n7.ErrorMessage + "\r\n";
+                                lastError += (statements[ix] + "\r\n\r\n");
                                 lastError += (n7.ErrorMessage + "\r\n");
                                 lastError += ("-".PadRight(MARGIN, '-') + "\r\n");
                             }
                             else
                             {
                                 // determine max column length to be print
-                                int[] lm = new int[dt.Columns.Count];
+                                int[] printWidth = new int[dt.Columns.Count];
                                 // A column's print width is the longer of its name and its
                                 // first-row value, and later values are cut to that width. Name
                                 // NAME with first value ab gives 4, so a later abcdef prints as
                                 // abcd.
                                 for (int ixc = 0; ixc < dt.Columns.Count; ixc++)
                                 {
-                                    lm[ixc] = 0;    // in case 0 record
+                                    printWidth[ixc] = 0;    // in case 0 record
                                     if (dt.Rows.Count > 0)
-                                        lm[ixc] = dt.Rows[0][ixc].ToString().Length;
-                                    if (dt.Columns[ixc].ColumnName.Length > lm[ixc])
-                                        lm[ixc] = dt.Columns[ixc].ColumnName.Length;
+                                        printWidth[ixc] = dt.Rows[0][ixc].ToString().Length;
+                                    if (dt.Columns[ixc].ColumnName.Length > printWidth[ixc])
+                                        printWidth[ixc] = dt.Columns[ixc].ColumnName.Length;
                                 }
 
                                 // creating column title and row contents
                                 for (int ixc = 0; ixc < dt.Columns.Count; ixc++)
-                                    rqh += dt.Columns[ixc].ColumnName.PadRight(lm[ixc], ' ') + " ";
-                                rqh += "\r\n";
+                                    report += dt.Columns[ixc].ColumnName.PadRight(printWidth[ixc], ' ') + " ";
+                                report += "\r\n";
                                 for (int ixc = 0; ixc < dt.Columns.Count; ixc++)
-                                    rqh += Space(lm[ixc]).Replace(' ', '_') + " ";
-                                rqh += "\r\n";
+                                    report += Space(printWidth[ixc]).Replace(' ', '_') + " ";
+                                report += "\r\n";
                                 for (int ixr = 0; ixr < dt.Rows.Count; ixr++)
                                 {
                                     for (int ixc = 0; ixc < dt.Columns.Count; ixc++)
-                                        rqh += n7.SubString(dt.Rows[ixr][ixc].ToString(), 0, lm[ixc]).PadRight(lm[ixc], ' ') + " ";
-                                    rqh += "\r\n";
+                                        report += n7.SubString(dt.Rows[ixr][ixc].ToString(), 0, printWidth[ixc]).PadRight(printWidth[ixc], ' ') + " ";
+                                    report += "\r\n";
                                 }
-                                rqh += "\r\n" + dt.Rows.Count.ToString() + " record(s)\r\n";
+                                report += "\r\n" + dt.Rows.Count.ToString() + " record(s)\r\n";
                             }
                         }
                         else
                         {
-                            int rc = n7.ExecNonQuery(cnt, tn, squ[ix].Replace("\r\n", "\n"), null);
+                            int rc = n7.ExecNonQuery(cnt, tn, statements[ix].Replace("\r\n", "\n"), null);
                             if (rc < 0)
                             {
-                                rqh += n7.ErrorMessage + "\r\n";
-                                lastError += (squ[ix] + "\r\n\r\n");
+                                report += n7.ErrorMessage + "\r\n";
+                                lastError += (statements[ix] + "\r\n\r\n");
                                 lastError += (n7.ErrorMessage + "\r\n");
                                 lastError += ("-".PadRight(MARGIN, '-') + "\r\n");
                             }
                             else
                                 if (qType == QueryType.DML)
-                                    rqh += rc.ToString() + " record(s) affected\r\n";
+                                    report += rc.ToString() + " record(s) affected\r\n";
                                 else
-                                    rqh += "Command completed succesfully\r\n";
+                                    report += "Command completed succesfully\r\n";
                         }
 
-                        rqh += "-".PadRight(MARGIN, '-');
-                        rqh += "\r\n";
+                        report += "-".PadRight(MARGIN, '-');
+                        report += "\r\n";
 
                         pb.Value += 1;
                         Application.DoEvents();
@@ -1545,7 +1545,7 @@ namespace freeSQL
             pb.Visible = false; this.Enabled = true;
 
             frmEdit f = new frmEdit();
-            f.textValue = rqh; f.readOnly = true;
+            f.textValue = report; f.readOnly = true;
             f.ShowDialog();
 
             // The commit prompt comes only after the report is closed, so the user decides with
@@ -1870,28 +1870,28 @@ namespace freeSQL
         private void sqlTree_BeforeExpand(object sender, TreeViewCancelEventArgs e)
         {
             cancel = false;
-            TreeNode e0 = e.Node;
+            TreeNode node = e.Node;
 
             // not first expansion
-            if (e0.FirstNode == null || e0.FirstNode.Text != ".")
+            if (node.FirstNode == null || node.FirstNode.Text != ".")
                 return;
 
             // first expansion, load child on demand
-            e0.FirstNode.Remove();  // delete dummy node
+            node.FirstNode.Remove();  // delete dummy node
 
             if (n7.ProviderName == "")
                 return;
 
             sqlTree.Cursor = Cursors.AppStarting;
             SetStatusText("Working...");
-            string[] rc = null;
+            string[] restrictions = null;
             string strQuery;
-            if (GetNodeTag(e0) == "") // "Tables", "Views" and "Synonyms"
+            if (GetNodeTag(node) == "") // "Tables", "Views" and "Synonyms"
             {
                 DataTable dt = new DataTable();
                 // The group name without its last letter, in upper case: Tables gives TABLE, Views
                 // gives VIEW, Synonyms gives SYNONYM.
-                string sqlWhat = n7.RTrunc(e0.Text, 1).ToUpper();
+                string sqlWhat = n7.RTrunc(node.Text, 1).ToUpper();
                 string sqlWhere;
                 bool loadNodes = true;
 
@@ -1904,8 +1904,8 @@ namespace freeSQL
                         n7.DataTableFill(dt, "select null as table_catalog, '' as table_schema, name as table_name, '" + sqlWhat + "' as table_type from sysobjects where xtype='" + sqlWhere + "' order by 3");
                     else
                     {
-                        rc = new string[4] { null, null, null, n7.Decode(sqlWhat, "TABLE", "BASE TABLE", "VIEW", "VIEW") };
-                        dt = n7.GetSchema("Tables", rc);
+                        restrictions = new string[4] { null, null, null, n7.Decode(sqlWhat, "TABLE", "BASE TABLE", "VIEW", "VIEW") };
+                        dt = n7.GetSchema("Tables", restrictions);
                         loadNodes = (dt != null);
                     }
                 }
@@ -1921,15 +1921,15 @@ namespace freeSQL
                 }
                 else if (n7.ProviderType == velrolor.velrolor7.ProviderTypes.mysql)
                 {
-                    rc = new string[4] { null, (optShowAllObj ? null : n7.GetConnectionProperty("database")), null, n7.Decode(sqlWhat, "TABLE", "BASE TABLE", "VIEW", "VIEW") };
+                    restrictions = new string[4] { null, (optShowAllObj ? null : n7.GetConnectionProperty("database")), null, n7.Decode(sqlWhat, "TABLE", "BASE TABLE", "VIEW", "VIEW") };
                     // MySql.Data lists views in a collection of their own and has no synonyms.
-                    dt = n7.GetSchema(n7.Decode(sqlWhat, "TABLE", "Tables", "VIEW", "Views", "SYNONYM", "Synonyms"), rc);
+                    dt = n7.GetSchema(n7.Decode(sqlWhat, "TABLE", "Tables", "VIEW", "Views", "SYNONYM", "Synonyms"), restrictions);
                     loadNodes = (dt != null);
                 }
                 else if (n7.ProviderType == velrolor.velrolor7.ProviderTypes.sqlite)
                 {
-                    rc = new string[3] { null, null, (optShowAllObj ? null : n7.GetConnectionProperty("user id")) };
-                    dt = n7.GetSchema(e0.Text, rc);
+                    restrictions = new string[3] { null, null, (optShowAllObj ? null : n7.GetConnectionProperty("user id")) };
+                    dt = n7.GetSchema(node.Text, restrictions);
                     if (dt == null)
                         loadNodes = false;
                     else
@@ -1941,20 +1941,20 @@ namespace freeSQL
                 }
                 else if (n7.ProviderType == velrolor.velrolor7.ProviderTypes.OLEDB)
                 {
-                    rc = new string[4] { null, null, null, sqlWhat };
-                    dt = n7.GetSchema("Tables", rc);
+                    restrictions = new string[4] { null, null, null, sqlWhat };
+                    dt = n7.GetSchema("Tables", restrictions);
                 }
                 else if (n7.ProviderType == velrolor.velrolor7.ProviderTypes.btrieve)
                 {
-                    rc = new string[1] { "%" };
-                    dt = n7.GetSchema("Tables", rc);
+                    restrictions = new string[1] { "%" };
+                    dt = n7.GetSchema("Tables", restrictions);
                 }
                 else
                     loadNodes = false;
 
                 if (loadNodes)
                 {
-                    SetStatusText("Loading " + e0.Text.ToLower() + " (ESC abort)");
+                    SetStatusText("Loading " + node.Text.ToLower() + " (ESC abort)");
                     ToolStripProgressBar pb = (ToolStripProgressBar)statusBar.Items["pBar"];
                     pb.Value = 0; pb.Maximum = dt.Rows.Count; pb.Visible = true;
 
@@ -1968,17 +1968,17 @@ namespace freeSQL
                     sqlTree.Visible = false;
                     for (int ix = 0; ix < dv.Count; ix++)
                     {
-                        TreeNode e1;
+                        TreeNode child;
                         // With all objects shown, a name with a schema becomes schema.name. Other
                         // code splits node text on the first dot to get schema and table.
                         if (optShowAllObj && dv[ix]["TABLE_SCHEMA"].ToString() != "")
-                            e1 = e0.Nodes.Add(dv[ix]["TABLE_SCHEMA"].ToString() + "." + dv[ix]["TABLE_NAME"].ToString());
+                            child = node.Nodes.Add(dv[ix]["TABLE_SCHEMA"].ToString() + "." + dv[ix]["TABLE_NAME"].ToString());
                         else
-                            e1 = e0.Nodes.Add(dv[ix]["TABLE_NAME"].ToString());
+                            child = node.Nodes.Add(dv[ix]["TABLE_NAME"].ToString());
                         // The tag is the group's first letter (T, V or S), which other handlers
                         // test to tell tables, views and synonyms apart. The "." child makes the
                         // node expandable for its columns.
-                        e1.Nodes.Add("."); e1.Tag = e0.Text.Substring(0, 1);
+                        child.Nodes.Add("."); child.Tag = node.Text.Substring(0, 1);
                         pb.Value += 1;
                         sqlTree.Cursor = Cursors.AppStarting;
                         Application.DoEvents();
@@ -1995,10 +1995,10 @@ namespace freeSQL
             else // this is table's columns or indexes
             {
                 DataTable dt = new DataTable();
-                TreeNode e1;
-                if ((GetNodeTag(e0) == "T" || GetNodeTag(e0) == "V") && n7.ProviderType == velrolor.velrolor7.ProviderTypes.SQL)	//columns
+                TreeNode child;
+                if ((GetNodeTag(node) == "T" || GetNodeTag(node) == "V") && n7.ProviderType == velrolor.velrolor7.ProviderTypes.SQL)	//columns
                 {
-                    string tableName = e0.Text;
+                    string tableName = node.Text;
                     if (tableName.IndexOf('.') > 0)
                         tableName = tableName.Split('.')[1];
                     strQuery = "SELECT name column_name, (select top 1 lower(name) from systypes where xtype=syscolumns.xtype) data_type, length data_length, xprec data_precision, xscale data_scale, (case isnullable when 0 then 'NOT NULL' end) nullable " +
@@ -2011,130 +2011,130 @@ namespace freeSQL
                     // max. Code that needs the bare name splits on FS.
                     for (int ix = 0; ix < dt.Rows.Count; ix++)
                     {
-                        string strQuery0;
+                        string nodeText;
                         if (dt.Rows[ix]["data_type"].ToString() == "char" ||
                             dt.Rows[ix]["data_type"].ToString() == "varchar" ||
                             dt.Rows[ix]["data_type"].ToString() == "nvarchar")
-                            strQuery0 = dt.Rows[ix]["column_name"].ToString() + FS + dt.Rows[ix]["data_type"].ToString() + "(" + (dt.Rows[ix]["data_length"].ToString() == "-1" ? "max" : dt.Rows[ix]["data_length"].ToString()) + ") " + n7.nvl(dt.Rows[ix]["nullable"]);
+                            nodeText = dt.Rows[ix]["column_name"].ToString() + FS + dt.Rows[ix]["data_type"].ToString() + "(" + (dt.Rows[ix]["data_length"].ToString() == "-1" ? "max" : dt.Rows[ix]["data_length"].ToString()) + ") " + n7.nvl(dt.Rows[ix]["nullable"]);
                         else if (dt.Rows[ix]["data_type"].ToString() == "numeric" && n7.nvl(dt.Rows[ix]["data_precision"]) != "")
-                            strQuery0 = dt.Rows[ix]["column_name"].ToString() + FS + dt.Rows[ix]["data_type"].ToString() + "(" + n7.nvl(dt.Rows[ix]["data_precision"]) + "," + n7.nvl(dt.Rows[ix]["data_scale"]) + ") " + n7.nvl(dt.Rows[ix]["nullable"]);
+                            nodeText = dt.Rows[ix]["column_name"].ToString() + FS + dt.Rows[ix]["data_type"].ToString() + "(" + n7.nvl(dt.Rows[ix]["data_precision"]) + "," + n7.nvl(dt.Rows[ix]["data_scale"]) + ") " + n7.nvl(dt.Rows[ix]["nullable"]);
                         else
-                            strQuery0 = dt.Rows[ix]["column_name"].ToString() + FS + dt.Rows[ix]["data_type"].ToString() + " " + n7.nvl(dt.Rows[ix]["nullable"]);
-                        e1 = e0.Nodes.Add(strQuery0);
-                        e1.ImageIndex = 1; e1.SelectedImageIndex = 1;
-                        e1.Tag = "F";
+                            nodeText = dt.Rows[ix]["column_name"].ToString() + FS + dt.Rows[ix]["data_type"].ToString() + " " + n7.nvl(dt.Rows[ix]["nullable"]);
+                        child = node.Nodes.Add(nodeText);
+                        child.ImageIndex = 1; child.SelectedImageIndex = 1;
+                        child.Tag = "F";
                     }
                     // The Indexes node is added after all columns, so it is the table's last
                     // child. btnCreateTable reads it through tn.LastNode.
-                    if (GetNodeTag(e0) == "T")	// Indexes
+                    if (GetNodeTag(node) == "T")	// Indexes
                     {
-                        e1 = e0.Nodes.Add("Indexes");
-                        e1.Tag = "I";
-                        e1.Nodes.Add(".");
+                        child = node.Nodes.Add("Indexes");
+                        child.Tag = "I";
+                        child.Nodes.Add(".");
                     }
                 }
-                else if ((GetNodeTag(e0) == "T" || GetNodeTag(e0) == "V") && n7.ProviderType == velrolor.velrolor7.ProviderTypes.odpNet)	//columns
+                else if ((GetNodeTag(node) == "T" || GetNodeTag(node) == "V") && n7.ProviderType == velrolor.velrolor7.ProviderTypes.odpNet)	//columns
                 {
                     if (optShowAllObj)
                         strQuery = "SELECT column_name, lower(data_type) data_type, data_length, data_precision, data_scale, decode(nullable,'N','not null',null) nullable " +
                                    "  FROM all_tab_columns " +
-                                   "  WHERE owner = '" + e0.Text.Split('.')[0].Replace("'", "''") + "'" +
-                                   "    AND table_name = '" + e0.Text.Split('.')[1].Replace("'", "''") + "' ORDER BY column_id";
+                                   "  WHERE owner = '" + node.Text.Split('.')[0].Replace("'", "''") + "'" +
+                                   "    AND table_name = '" + node.Text.Split('.')[1].Replace("'", "''") + "' ORDER BY column_id";
                     else
                         strQuery = "SELECT column_name, lower(data_type) data_type, data_length, data_precision, data_scale, decode(nullable,'N','not null',null) nullable " +
                                    "  FROM user_tab_columns " +
-                                   "  WHERE table_name = '" + e0.Text.Replace("'", "''") + "'  ORDER BY column_id";
+                                   "  WHERE table_name = '" + node.Text.Replace("'", "''") + "'  ORDER BY column_id";
                     n7.DataTableFill(dt, strQuery);
                     for (int ix = 0; ix < dt.Rows.Count; ix++)
                     {
-                        string strQuery0;
+                        string nodeText;
                         if (dt.Rows[ix]["data_type"].ToString() == "char" ||
                             dt.Rows[ix]["data_type"].ToString() == "varchar" ||
                             dt.Rows[ix]["data_type"].ToString() == "varchar2")
-                            strQuery0 = dt.Rows[ix]["column_name"].ToString() + FS + dt.Rows[ix]["data_type"].ToString() + "(" + dt.Rows[ix]["data_length"].ToString() + ") " + n7.nvl(dt.Rows[ix]["nullable"]);
+                            nodeText = dt.Rows[ix]["column_name"].ToString() + FS + dt.Rows[ix]["data_type"].ToString() + "(" + dt.Rows[ix]["data_length"].ToString() + ") " + n7.nvl(dt.Rows[ix]["nullable"]);
                         else if (dt.Rows[ix]["data_type"].ToString() == "number" && n7.nvl(dt.Rows[ix]["data_precision"]) != "")
-                            strQuery0 = dt.Rows[ix]["column_name"].ToString() + FS + dt.Rows[ix]["data_type"].ToString() + "(" + n7.nvl(dt.Rows[ix]["data_precision"]) + "," + n7.nvl(dt.Rows[ix]["data_scale"]) + ") " + n7.nvl(dt.Rows[ix]["nullable"]);
+                            nodeText = dt.Rows[ix]["column_name"].ToString() + FS + dt.Rows[ix]["data_type"].ToString() + "(" + n7.nvl(dt.Rows[ix]["data_precision"]) + "," + n7.nvl(dt.Rows[ix]["data_scale"]) + ") " + n7.nvl(dt.Rows[ix]["nullable"]);
                         else
-                            strQuery0 = dt.Rows[ix]["column_name"].ToString() + FS + dt.Rows[ix]["data_type"].ToString() + " " + n7.nvl(dt.Rows[ix]["nullable"]);
-                        e1 = e0.Nodes.Add(strQuery0);
-                        e1.ImageIndex = 1; e1.SelectedImageIndex = 1;
-                        e1.Tag = "F";
+                            nodeText = dt.Rows[ix]["column_name"].ToString() + FS + dt.Rows[ix]["data_type"].ToString() + " " + n7.nvl(dt.Rows[ix]["nullable"]);
+                        child = node.Nodes.Add(nodeText);
+                        child.ImageIndex = 1; child.SelectedImageIndex = 1;
+                        child.Tag = "F";
                     }
-                    if (GetNodeTag(e0) == "T")	// Indexes
+                    if (GetNodeTag(node) == "T")	// Indexes
                     {
-                        e1 = e0.Nodes.Add("Indexes");
-                        e1.Tag = "I";
-                        e1.Nodes.Add(".");
+                        child = node.Nodes.Add("Indexes");
+                        child.Tag = "I";
+                        child.Nodes.Add(".");
                     }
                 }
-                else if ((GetNodeTag(e0) == "T" || GetNodeTag(e0) == "V") && n7.ProviderType == velrolor.velrolor7.ProviderTypes.mysql)	//columns
+                else if ((GetNodeTag(node) == "T" || GetNodeTag(node) == "V") && n7.ProviderType == velrolor.velrolor7.ProviderTypes.mysql)	//columns
                 {
-                    rc = new string[3] { null, null, null };
-                    if (e0.Text.IndexOf('.') > 0)
+                    restrictions = new string[3] { null, null, null };
+                    if (node.Text.IndexOf('.') > 0)
                     {
-                        rc[1] = e0.Text.Split('.')[0];
-                        rc[2] = e0.Text.Split('.')[1];
+                        restrictions[1] = node.Text.Split('.')[0];
+                        restrictions[2] = node.Text.Split('.')[1];
                     }
                     else
                     {
-                        rc[1] = null;
-                        rc[2] = e0.Text;
+                        restrictions[1] = null;
+                        restrictions[2] = node.Text;
                     }
-                    dt = n7.GetSchema("Columns", rc);
+                    dt = n7.GetSchema("Columns", restrictions);
                     for (int ix = 0; ix < dt.Rows.Count; ix++)
                     {
-                        e1 = e0.Nodes.Add(dt.Rows[ix]["column_name"].ToString() + FS + dt.Rows[ix]["column_type"].ToString());
-                        e1.ImageIndex = 1; e1.SelectedImageIndex = 1;
-                        e1.Tag = "F";
+                        child = node.Nodes.Add(dt.Rows[ix]["column_name"].ToString() + FS + dt.Rows[ix]["column_type"].ToString());
+                        child.ImageIndex = 1; child.SelectedImageIndex = 1;
+                        child.Tag = "F";
                     }
                 }
-                else if ((GetNodeTag(e0) == "T" || GetNodeTag(e0) == "V") && n7.ProviderType == velrolor.velrolor7.ProviderTypes.sqlite)	//columns
+                else if ((GetNodeTag(node) == "T" || GetNodeTag(node) == "V") && n7.ProviderType == velrolor.velrolor7.ProviderTypes.sqlite)	//columns
                 {
-                    rc = new string[3] { null, null, null };
-                    if (e0.Text.IndexOf('.') > 0)
+                    restrictions = new string[3] { null, null, null };
+                    if (node.Text.IndexOf('.') > 0)
                     {
-                        rc[0] = e0.Text.Split('.')[0];
-                        rc[1] = e0.Text.Split('.')[1];
+                        restrictions[0] = node.Text.Split('.')[0];
+                        restrictions[1] = node.Text.Split('.')[1];
                     }
                     else
                     {
-                        rc[0] = null;
-                        rc[1] = e0.Text;
+                        restrictions[0] = null;
+                        restrictions[1] = node.Text;
                     }
-                    dt = n7.GetSchema("Columns", rc);
+                    dt = n7.GetSchema("Columns", restrictions);
                     for (int ix = 0; ix < dt.Rows.Count; ix++)
                     {
                         if (dt.Rows[ix]["typename"].ToString() == "varchar")
-                            e1 = e0.Nodes.Add(dt.Rows[ix]["name"].ToString() + FS + dt.Rows[ix]["typename"].ToString() + "(" + dt.Rows[ix]["precision"].ToString() + ")");
+                            child = node.Nodes.Add(dt.Rows[ix]["name"].ToString() + FS + dt.Rows[ix]["typename"].ToString() + "(" + dt.Rows[ix]["precision"].ToString() + ")");
                         else
-                            e1 = e0.Nodes.Add(dt.Rows[ix]["name"].ToString() + FS + dt.Rows[ix]["typename"].ToString());
+                            child = node.Nodes.Add(dt.Rows[ix]["name"].ToString() + FS + dt.Rows[ix]["typename"].ToString());
 
-                        e1.ImageIndex = 1; e1.SelectedImageIndex = 1;
-                        e1.Tag = "F";
+                        child.ImageIndex = 1; child.SelectedImageIndex = 1;
+                        child.Tag = "F";
                     }
                 }
-                else if ((GetNodeTag(e0) == "T" || GetNodeTag(e0) == "V") && n7.ProviderType == velrolor.velrolor7.ProviderTypes.btrieve)     //columns
+                else if ((GetNodeTag(node) == "T" || GetNodeTag(node) == "V") && n7.ProviderType == velrolor.velrolor7.ProviderTypes.btrieve)     //columns
                 {
-                    rc = new string[1] { e0.Text };
-                    dt = n7.GetSchema("Columns", rc);
+                    restrictions = new string[1] { node.Text };
+                    dt = n7.GetSchema("Columns", restrictions);
                     for (int ix = 0; ix < dt.Rows.Count; ix++)
                     {
-                        e1 = e0.Nodes.Add(dt.Rows[ix]["COLUMN_NAME"].ToString() + FS +
+                        child = node.Nodes.Add(dt.Rows[ix]["COLUMN_NAME"].ToString() + FS +
                                           dt.Rows[ix]["DATA_TYPE"].ToString());
                         if (dt.Rows[ix]["NUMERIC_PRECISION"].ToString() != "0")
-                            e1.Text = e1.Text + "(" + dt.Rows[ix]["NUMERIC_PRECISION"].ToString() + ")";
-                        e1.ImageIndex = 1; e1.SelectedImageIndex = 1;
-                        e1.Tag = "F";
+                            child.Text = child.Text + "(" + dt.Rows[ix]["NUMERIC_PRECISION"].ToString() + ")";
+                        child.ImageIndex = 1; child.SelectedImageIndex = 1;
+                        child.Tag = "F";
                     }
                 }
-                else if (GetNodeTag(e0) == "I" && n7.ProviderType == velrolor.velrolor7.ProviderTypes.SQL)
+                else if (GetNodeTag(node) == "I" && n7.ProviderType == velrolor.velrolor7.ProviderTypes.SQL)
                 {
                     DbConnection cnt = n7.CreateConnection();
                     cnt.Open();
                     dt.Clear();
-                    rc = new string[3];
-                    rc[2] = e0.Parent.Text;
-                    dt = cnt.GetSchema("IndexColumns", rc);
+                    restrictions = new string[3];
+                    restrictions[2] = node.Parent.Text;
+                    dt = cnt.GetSchema("IndexColumns", restrictions);
                     cnt.Close();
                     if (dt.Rows.Count > 0)
                     {
@@ -2144,42 +2144,42 @@ namespace freeSQL
                         // of one index are joined. When the name changes, the previous definition
                         // is closed and added, and the last one is added after the loop. Rows
                         // (IX_A,c1), (IX_A,c2), (IX_B,c3) give IX_A FS (c1, c2) and IX_B FS (c3).
-                        DataRow[] ra = dt.Select("table_name='" + e0.Parent.Text.Replace("'", "''") + "'", "index_name,ordinal_position");
-                        for (int ix = 0; ix < ra.Length; ix++)
+                        DataRow[] indexRows = dt.Select("table_name='" + node.Parent.Text.Replace("'", "''") + "'", "index_name,ordinal_position");
+                        for (int ix = 0; ix < indexRows.Length; ix++)
                         {
-                            if (lastIndexName == ra[ix]["index_name"].ToString())
-                                indexesDef += ", " + ra[ix]["column_name"].ToString();
+                            if (lastIndexName == indexRows[ix]["index_name"].ToString())
+                                indexesDef += ", " + indexRows[ix]["column_name"].ToString();
                             else
                             {
                                 if (ix > 0)
                                 {
                                     indexesDef += ")";
-                                    e1 = e0.Nodes.Add(indexesDef);
-                                    e1.ImageIndex = 2; e1.SelectedImageIndex = 2;
+                                    child = node.Nodes.Add(indexesDef);
+                                    child.ImageIndex = 2; child.SelectedImageIndex = 2;
                                 }
-                                indexesDef = ra[ix]["index_name"].ToString() + FS + " (" + ra[ix]["column_name"].ToString();
-                                lastIndexName = ra[ix]["index_name"].ToString();
+                                indexesDef = indexRows[ix]["index_name"].ToString() + FS + " (" + indexRows[ix]["column_name"].ToString();
+                                lastIndexName = indexRows[ix]["index_name"].ToString();
                             }
                         }
                         indexesDef += ")";
-                        TreeNode e2 = e0.Nodes.Add(indexesDef);
-                        e2.ImageIndex = 2; e2.SelectedImageIndex = 2;
+                        TreeNode lastChild = node.Nodes.Add(indexesDef);
+                        lastChild.ImageIndex = 2; lastChild.SelectedImageIndex = 2;
                     }
                 }
-                else if (GetNodeTag(e0) == "I" && n7.ProviderType == velrolor.velrolor7.ProviderTypes.odpNet)
+                else if (GetNodeTag(node) == "I" && n7.ProviderType == velrolor.velrolor7.ProviderTypes.odpNet)
                 {
                     if (optShowAllObj)
                         strQuery = "SELECT a.index_name, a.uniqueness, b.column_name " +
                                    "  FROM all_indexes a, all_ind_columns b " +
                                    "  WHERE a.owner = b.index_owner " +
                                    "   AND a.index_name=b.index_name " +
-                                   "   AND a.owner = '" + e0.Parent.Text.Split('.')[0].Replace("'", "''") + "'" +
-                                   "   AND a.table_name='" + e0.Parent.Text.Split('.')[1].Replace("'", "''") + "' ORDER BY a.index_name, b.column_position";
+                                   "   AND a.owner = '" + node.Parent.Text.Split('.')[0].Replace("'", "''") + "'" +
+                                   "   AND a.table_name='" + node.Parent.Text.Split('.')[1].Replace("'", "''") + "' ORDER BY a.index_name, b.column_position";
                     else
                         strQuery = "SELECT a.index_name, a.uniqueness, b.column_name " +
                                    "  FROM user_indexes a, user_ind_columns b " +
                                    "  WHERE a.index_name=b.index_name " +
-                                   "   AND a.table_name='" + e0.Parent.Text.Replace("'", "''") + "' ORDER BY a.index_name, b.column_position";
+                                   "   AND a.table_name='" + node.Parent.Text.Replace("'", "''") + "' ORDER BY a.index_name, b.column_position";
                     dt.Clear();
                     n7.DataTableFill(dt, strQuery);
                     if (dt.Rows.Count > 0)
@@ -2195,8 +2195,8 @@ namespace freeSQL
                                 if (ix > 0)
                                 {
                                     indexesDef += ")";
-                                    e1 = e0.Nodes.Add(indexesDef);
-                                    e1.ImageIndex = 2; e1.SelectedImageIndex = 2;
+                                    child = node.Nodes.Add(indexesDef);
+                                    child.ImageIndex = 2; child.SelectedImageIndex = 2;
                                 }
                                 // Here the lower-case uniqueness word follows FS, e.g. IX_A FS
                                 // unique (c1); TrimEnd drops trailing blanks when that word is
@@ -2206,22 +2206,22 @@ namespace freeSQL
                             }
                         }
                         indexesDef += ")";
-                        TreeNode e2 = e0.Nodes.Add(indexesDef);
-                        e2.ImageIndex = 2; e2.SelectedImageIndex = 2;
+                        TreeNode lastChild = node.Nodes.Add(indexesDef);
+                        lastChild.ImageIndex = 2; lastChild.SelectedImageIndex = 2;
                     }
                 }
                 else
                 {
                     // For other providers, a query that returns no rows still supplies column
                     // names, .NET types and nullability.
-                    strQuery = "SELECT * FROM " + e0.Text + " WHERE 1=2";
+                    strQuery = "SELECT * FROM " + node.Text + " WHERE 1=2";
                     n7.DataTableFill(dt, strQuery);
                     for (int ix = 0; ix < dt.Columns.Count; ix++)
                     {
-                        string strQuery0 = dt.Columns[ix].ColumnName + FS + dt.Columns[ix].DataType.Name + " " + (dt.Columns[ix].AllowDBNull ? "" : "NOT NULL");
-                        e1 = e0.Nodes.Add(strQuery0);
-                        e1.ImageIndex = 1; e1.SelectedImageIndex = 1;
-                        e1.Tag = "F";
+                        string nodeText = dt.Columns[ix].ColumnName + FS + dt.Columns[ix].DataType.Name + " " + (dt.Columns[ix].AllowDBNull ? "" : "NOT NULL");
+                        child = node.Nodes.Add(nodeText);
+                        child.ImageIndex = 1; child.SelectedImageIndex = 1;
+                        child.Tag = "F";
                     }
                 }
             }
@@ -2239,22 +2239,22 @@ namespace freeSQL
         private void sqlTree_ItemDrag(object sender, ItemDragEventArgs e)
         {
             TreeNode n = (TreeNode)e.Item;
-            string strMask = "";
+            string dragText = "";
             if (n7.IsIn(GetNodeTag(n), "T,V,S"))
             {
-                strMask = n.Text;
-                if (strMask.IndexOf('.') < 0)
-                    strMask = "." + strMask;
-                strMask += ".";
+                dragText = n.Text;
+                if (dragText.IndexOf('.') < 0)
+                    dragText = "." + dragText;
+                dragText += ".";
             }
             else if (n.Parent != null)
             {
-                strMask = n.Parent.Text;
-                if (strMask.IndexOf('.') < 0)
-                    strMask = "." + strMask;
-                strMask = strMask + "." + n.Text;
+                dragText = n.Parent.Text;
+                if (dragText.IndexOf('.') < 0)
+                    dragText = "." + dragText;
+                dragText = dragText + "." + n.Text;
             }
-            this.DoDragDrop(strMask, DragDropEffects.Copy);
+            this.DoDragDrop(dragText, DragDropEffects.Copy);
         }
 
         /// <summary>
